@@ -1,0 +1,154 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Menu controller for the upgrade and stage-select screen. Fields mirror PlayerScript's static
+/// values so they can be seen in the Inspector; the UI itself reads PlayerScript directly.
+/// </summary>
+[System.Serializable]
+public class Upgrades_Manager : MonoBehaviour {
+	public int Life;
+	public int Armor;
+	public int Medical;
+	public int AllStars;
+	public int MiniGun;
+	public int RPGBulletsNumber;
+	public int CannonBulletsNumber;
+	public int AirAttackTime;
+	public int Level_Number = 1;
+
+	/// <summary>
+	/// Stretches MainMenu_Background and Upgrade_Background to the full screen, and only the width
+	/// of Upgrade_Color, so its height stays as authored. pixelInset is a struct, so each edit is
+	/// copied, changed and assigned back. Saved data is loaded here in Awake so it is in place
+	/// before Start copies PlayerScript values.
+	/// </summary>
+	public virtual void Awake() {
+		var menuWidth = Screen.width;
+		var menuWidthInset = GameObject.Find("MainMenu_Background").guiTexture.pixelInset;
+		menuWidthInset.width = menuWidth;
+		GameObject.Find("MainMenu_Background").guiTexture.pixelInset = menuWidthInset;
+		var menuHeight = Screen.height;
+		var menuHeightInset = GameObject.Find("MainMenu_Background").guiTexture.pixelInset;
+		menuHeightInset.height = menuHeight;
+		GameObject.Find("MainMenu_Background").guiTexture.pixelInset = menuHeightInset;
+		var backgroundWidth = Screen.width;
+		var backgroundWidthInset = GameObject.Find("Upgrade_Background").guiTexture.pixelInset;
+		backgroundWidthInset.width = backgroundWidth;
+		GameObject.Find("Upgrade_Background").guiTexture.pixelInset = backgroundWidthInset;
+		var backgroundHeight = Screen.height;
+		var backgroundHeightInset = GameObject.Find("Upgrade_Background").guiTexture.pixelInset;
+		backgroundHeightInset.height = backgroundHeight;
+		GameObject.Find("Upgrade_Background").guiTexture.pixelInset = backgroundHeightInset;
+		var colorWidth = Screen.width;
+		var colorWidthInset = GameObject.Find("Upgrade_Color").guiTexture.pixelInset;
+		colorWidthInset.width = colorWidth;
+		GameObject.Find("Upgrade_Color").guiTexture.pixelInset = colorWidthInset;
+		((Save_Load_Game)GameObject.Find("GUI_Upgrade").GetComponent(typeof(Save_Load_Game))).LoadData();
+	}
+
+	/// <summary>
+	/// Hides the system cursor because Update draws the MouseCursor texture instead.
+	/// </summary>
+	public virtual void Start() {
+		Screen.showCursor = false;
+		Life = PlayerScript.Life;
+		Armor = PlayerScript.Armor;
+		Medical = PlayerScript.Medical;
+		Level_Number = PlayerScript.OpendLevel_Number;
+		MiniGun = PlayerScript.MiniGun;
+		RPGBulletsNumber = PlayerScript.RPGBulletsNumber;
+		CannonBulletsNumber = PlayerScript.CannonBulletsNumber;
+		AirAttackTime = PlayerScript.AirAttackTime;
+		(GameObject.Find("Life_L0").transform.Find("Value")).guiText.text = PlayerScript.Life.ToString();
+		(GameObject.Find("Medical_L0").transform.Find("Value")).guiText.text = RuntimeServices.op_Addition(PlayerScript.Medical.ToString(), "+");
+		(GameObject.Find("MiniGun_L0").transform.Find("Value")).guiText.text = PlayerScript.MiniGun.ToString();
+		(GameObject.Find("CannonCount_L0").transform.Find("Value")).guiText.text = PlayerScript.CannonBulletsNumber.ToString();
+		(GameObject.Find("Plane_L0").transform.Find("Value")).guiText.text = RuntimeServices.op_Addition(PlayerScript.AirAttackTime.ToString(), "sec");
+		(GameObject.Find("RPG_L0").transform.Find("Value")).guiText.text = PlayerScript.RPGBulletsNumber.ToString();
+		(GameObject.Find("Shield_L0").transform.Find("Value")).guiText.text = PlayerScript.Armor.ToString();
+		GameObject.Find("StarsCount").guiText.text = PlayerScript.AllStars.ToString();
+		// Stage count comes from the number of children under Sages_Levels, and each stage is
+		// expected to exist as an object named Stage_1, Stage_2 and so on. If Level_Number is 3,
+		// stages 1 to 3 are enabled and the rest are locked.
+		for (int stage = 1; stage <= GameObject.Find("Sages_Levels").transform.childCount; stage++) {
+			if (stage <= Level_Number) {
+				// Reached stages are drawn at half alpha and accept clicks.
+				float alpha = 0.5f;
+				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
+				color.a = alpha;
+				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
+				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = true;
+			} else {
+				// Unreached stages are drawn at quarter alpha and have their button disabled.
+				float alpha = 0.25f;
+				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
+				color.a = alpha;
+				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
+				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = false;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Unlocks upgrade tiers 1 to 3 for each stat, with objects named like Life_L1 to Life_L3. A
+	/// tier is only ever turned on here and never turned off, and its texture is switched to
+	/// ButtonDown.
+	/// </summary>
+	public virtual void LoadValues() {
+		for (int level = 1; level <= 3; level++) {
+			if (PlayerScript.Life >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			if (PlayerScript.Armor >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			if (PlayerScript.Medical >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			if (PlayerScript.MiniGun >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			if (PlayerScript.RPGBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			if (PlayerScript.CannonBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+			// This is the reverse of the other stats: a Plane tier unlocks when AirAttackTime is
+			// at or below ItemValue, because a lower time counts as the better upgrade.
+			if (PlayerScript.AirAttackTime <= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Runs only while the custom cursor texture is enabled.
+	/// </summary>
+	public virtual void Update() {
+		if (GameObject.Find("MouseCursor").guiTexture.enabled) {
+			// Draws the cursor 8 pixels right of and 2 pixels above the mouse position. pixelInset
+			// is a struct, so it is read, changed and written back.
+			float cursorX = Input.mousePosition.x + 8;
+			Rect insetX = GameObject.Find("MouseCursor").guiTexture.pixelInset;
+			insetX.x = cursorX;
+			GameObject.Find("MouseCursor").guiTexture.pixelInset = insetX;
+			float cursorY = Input.mousePosition.y + 2;
+			Rect insetY = GameObject.Find("MouseCursor").guiTexture.pixelInset;
+			insetY.y = cursorY;
+			GameObject.Find("MouseCursor").guiTexture.pixelInset = insetY;
+		}
+	}
+
+	public virtual void Main() {
+	}
+}
