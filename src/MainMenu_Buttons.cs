@@ -30,8 +30,7 @@ public class MainMenu_Buttons : MonoBehaviour
 
 	public void OnMouseDown()
 	{
-		// Shows the MouseUp texture on press, not MouseDown.
-		guiTexture.texture = MouseUp;
+		guiTexture.texture = MouseDown;
 		audio.clip = Mouse_Down;
 		audio.Play();
 	}

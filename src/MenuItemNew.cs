@@ -229,6 +229,18 @@ public class MenuItemNew : MonoBehaviour
 											}
 										}
 									}
+									if (GameObject.Find (GuiConfirmExitName).guiTexture.enabled) {
+										if (ButtonsFunctions.ConfirmExitYes) {
+											Application.Quit ();
+										} else {
+											if (ButtonsFunctions.ConfirmExitNo) {
+												ShowHideGamePlayMenu (true);
+												GameObject.Find (GuiConfirmExitName).guiTexture.enabled = false;
+												GameObject.Find ("ConfirmExit_Yes").guiTexture.enabled = false;
+												GameObject.Find ("ConfirmExit_No").guiTexture.enabled = false;
+											}
+										}
+									}
 								}
 							}
 						}
@@ -264,7 +276,7 @@ public class MenuItemNew : MonoBehaviour
 				Screen.showCursor = false;
 				GameObject.Find ("MouseCursor").guiTexture.enabled = true;
 				GameObject.Find ("Music_Level").audio.Pause ();
-				GamePlay.StopMusic = false;
+				GamePlay.StopMusic = true;
 				if (Application.loadedLevelName != "MainMenu") {
 					// Returning while "ResumeGame" or "GoToStagesMenu" is visible keeps a second
 					// Escape from doing anything while the pause menu is up; it does not close the
