@@ -18,6 +18,13 @@ public class CollisionDestroy_Plane : MonoBehaviour {
 		}
 	}
 	
+	public virtual void OnCollisionEnter (Collision collision)
+	{
+		Transform explosion = (Transform)(UnityEngine.Object.Instantiate(this.Explosion, this.transform.position, Quaternion.identity));
+		((Explosion_Effect)(explosion.GetComponent(typeof(Explosion_Effect)))).explosionDamage = this.Damage;
+		UnityEngine.Object.Destroy(this.gameObject);
+	}
+	
 	public virtual void Main ()
 	{
 	}

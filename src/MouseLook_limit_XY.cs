@@ -28,10 +28,7 @@ public class MouseLook_limit_XY : MonoBehaviour {
 		float rotationX = 0;
 		if(!GamePlay.StopGame || Application.loadedLevelName == "MainMenu") {
 			if(this.axes == RotationAxes.MouseXAndY) {
-				// The Mouse X input is added twice in this mode, once here and once on the next
-				// line, so horizontal turning is twice sensitivityX.
 				rotationX  = this.transform.localEulerAngles.y + (Input.GetAxis("Mouse X") * this.sensitivityX);
-				rotationX += Input.GetAxis("Mouse X") * this.sensitivityX;
 				// With the default limits of -360 to 360 the clamp never stops a turn;
 				// localEulerAngles.y stays in 0 to 360.
 				rotationX  = Mathf.Clamp(rotationX, this.minimumX, this.maximumX);

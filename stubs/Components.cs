@@ -55,12 +55,12 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
     }
 
-    /// <summary>Every clip lasts one second.</summary>
+    /// <summary>Every clip lasts one second; playing the clip that is already playing does not rewind it.</summary>
     public sealed class Animation : Behaviour
     {
         string clipName;
         float endTime = float.MinValue;
-        public bool Play(string animation) { clipName = animation; endTime = Time.time + 1; return true; }
+        public bool Play(string animation) { if (!IsPlaying(animation)) { clipName = animation; endTime = Time.time + 1; } return true; }
         public void CrossFade(string animation) => Play(animation);
         public bool isPlaying => Time.time < endTime;
         public bool IsPlaying(string name) => isPlaying && clipName == name;
