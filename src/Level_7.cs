@@ -90,9 +90,7 @@ public class Level_7 : MonoBehaviour
 		}
 		// Round label starts at "1/4". Each later wave overwrites it.
 		GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("1/", AttacksCount);
-		// Steps begins at 7, so the first running Update goes straight to the step 7 branch.
-		// TimeToStart is still 0 there, so that branch fires at once.
-		Steps = 7;
+		Steps = 0;
 		WinSteps = 0;
 		// LevelNumber indexes PlayerScript.LevelStars and decides which level gets unlocked, so it
 		// must match this scene.
