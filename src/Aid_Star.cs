@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Breakable box: gives a star or adds PlayerScript.Medical health when its Life drops below zero.
+/// Breakable box: gives a star or adds PlayerScript.Medical health when its Life drops to zero.
 /// </summary>
 [Serializable]
 public class Aid_Star : MonoBehaviour
@@ -19,8 +19,8 @@ public class Aid_Star : MonoBehaviour
 
 	public Aid_Star()
 	{
-		// Life is 6 and the break test is strictly below zero, so 7 total damage is needed; e.g.
-		// two 4-damage hits.
+		// Life is 6 and the box breaks at zero or below, so 6 total damage is needed; e.g.
+		// two 3-damage hits.
 		this.Life = 6;
 	}
 
@@ -35,7 +35,7 @@ public class Aid_Star : MonoBehaviour
 	public virtual void GetDamage(int damage)
 	{
 		this.Life -= damage;
-		if (this.Life < 0)
+		if (this.Life <= 0)
 		{
 			int stars;
 			if (this.StarBox)

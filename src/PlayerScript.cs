@@ -192,6 +192,8 @@ public class PlayerScript : MonoBehaviour {
 			}
 			GameObject.Find("PlayerHealth").guiText.text = (PlayerScript.Life).ToString();
 			GameObject.Find("PlayerArmor").guiText.text = (PlayerScript.Armor).ToString();
+			PlayerScript.GetHitted = true;
+			this.NoiseTime = Time.time + 0.3f;
 		}
 	}
 	

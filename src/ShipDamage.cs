@@ -46,7 +46,7 @@ public class ShipDamage : MonoBehaviour
 			collision.collider.transform.Find("PlayerCamera").transform.Find("Weapons").gameObject.SendMessage("GetBulletDamage", (object)this.Damage);
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
-		else if (collision.collider.tag == "bullets")
+		else if (collision.collider.tag != "bullets")
 		{
 			Transform explosion = (Transform)UnityEngine.Object.Instantiate(this.Explosion, base.transform.position, Quaternion.FromToRotation(Vector3.up, Vector3.up));
 			UnityEngine.Object.Destroy(base.gameObject);
