@@ -58,7 +58,7 @@ namespace UnityEngine
             }
             var running = Running();
             foreach (var b in running)
-                if (!b.started && Alive(b)) { b.started = true; Call(b, "Start", new object[0]); }
+                if (!b.started && Alive(b) && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start", new object[0]); }
             foreach (var b in running)
                 if (b.started && Alive(b) && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", new object[0]);
             foreach (var i in invokes.ToArray())
