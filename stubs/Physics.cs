@@ -65,13 +65,14 @@ namespace UnityEngine
             foreach (var g in World.objects.ToArray())
                 if (g.inScene && g.activeInHierarchy && g.rigidbody != null) g.rigidbody.Move();
             var colliders = World.Colliders();
+            var bodies = colliders.ConvertAll(c => c.attachedRigidbody);
             var now = new HashSet<(Collider, Collider)>();
             var news = new List<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.attachedRigidbody == null && b.attachedRigidbody == null) continue;
+                    if (bodies[i] == null && bodies[j] == null) continue;
                     if (Related(a.gameObject, b.gameObject)) continue;
                     if (Vector3.Distance(a.transform.position, b.transform.position) > a.Radius + b.Radius) continue;
                     now.Add((a, b));
