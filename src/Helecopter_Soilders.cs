@@ -72,7 +72,7 @@ public class Helecopter_Soilders : MonoBehaviour
 		{
 			// Descending stops once the helicopter reaches or drops below the target height; that
 			// moment starts unloading.
-			if (transform.position.y >= Target.position.y)
+			if (transform.position.y > Target.position.y)
 			{
 				Vector3 Tpos = Target.position;
 				Quaternion targetRotation = Quaternion.LookRotation(Tpos - transform.position, Vector3.up);

@@ -24,7 +24,13 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get => parentTransform == null ? localRot : parentTransform.rotation * localRot;
-            set => localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
+            set
+            {
+                // Stored normalised, as the engine does, so forward and up keep unit length.
+                float m = (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+                var q = m > 1e-6f ? new Quaternion(value.x / m, value.y / m, value.z / m, value.w / m) : Quaternion.identity;
+                localRot = parentTransform == null ? q : Quaternion.Inverse(parentTransform.rotation) * q;
+            }
         }
 
         /// <summary>Setting the parent keeps the world position and rotation.</summary>

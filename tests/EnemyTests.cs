@@ -261,8 +261,8 @@ public class EnemyTests
     public void TroopHelicopterDescendsUnloadsAndLeavesOrIsShotDown()
     {
         Battle.Build();
-        Battle.Spawner(0, 301, 1500, c => (c.CreateSoilderHelecopter, c.SoilderHelecopter) = (true, TroopHelicopter()));
-        Battle.Spawner(400, 301, 1500, c => (c.CreateSoilderHelecopter, c.SoilderHelecopter) = (true, TroopHelicopter()));
+        Battle.Spawner(0, 300, 1500, c => (c.CreateSoilderHelecopter, c.SoilderHelecopter) = (true, TroopHelicopter()));
+        Battle.Spawner(400, 300, 1500, c => (c.CreateSoilderHelecopter, c.SoilderHelecopter) = (true, TroopHelicopter()));
         Assert.True(Scene.RunUntil(() => Battle.Made("TroopHelicopter", 1) != null));
         var (g, target) = (Battle.Made("TroopHelicopter"), Battle.Made("TroopHelicopter", 1));
         Battle.ShootDown(target);

@@ -37,10 +37,10 @@ static class StageScene
 
         var explosion = Scene.Prefab("Explosion");
         Transform Plain(string name) { var p = Scene.Prefab(name); p.tag = "enemy"; return p.transform; }
-        Transform Carrier(string name, Type script)
+        Transform Carrier(string name, Type script, string spawner = "Soilders_Create")
         {
             var p = Scene.Prefab(name, script);
-            Make("Soilders_Create", p, typeof(CreateObjects));
+            Make(spawner, p, typeof(CreateObjects));
             foreach (var f in new[] { "Explosion", "SmokeEffect" }) script.GetField(f).SetValue(p.GetComponent(script), explosion.transform);
             return p.transform;
         }
@@ -58,7 +58,7 @@ static class StageScene
             ["Car_Soilders_"] = c => { c.CreateSoildersCar = true; c.SoildersCar = Carrier("Car", typeof(Car)); },
             ["Helecopters_"] = c => { c.CreateHelecopter = true; c.Helecopter = Plain("Helecopter"); },
             ["Helecopter_Soilders_"] = c => { c.CreateSoilderHelecopter = true; c.SoilderHelecopter = Carrier("Plane", typeof(Helecopter_Soilders)); },
-            ["Boat_"] = c => { c.CreateBoat = true; c.Boats = Carrier("Boat", typeof(Boat_Script)); },
+            ["Boat_"] = c => { c.CreateBoat = true; c.Boats = Carrier("Boat", typeof(Boat_Script), "Create_Tanks"); },
             ["Ship_"] = c => { c.CreateShip = true; c.Ships = Plain("Ship"); },
             ["Stars_"] = c => { c.Stars_Box = true; c.Star = Box("Star", true); },
             ["Aids_"] = c => { c.Aid_Box = true; c.Aid = Box("Aid", false); },

@@ -54,7 +54,7 @@ public class WeaponTests
 
         var air = Scene.Make("AirAttack", weapons, typeof(Air_Attack)).GetComponent<Air_Attack>();
         air.Spot = Scene.Make("Spot").transform;
-        air.Spot.position = new Vector3(0, 0, -1000);
+        air.Spot.position = new Vector3(0, 0, 1000);
         planePrefab = Scene.Prefab("Air_Plane", typeof(AirPlane_Player)).GetComponent<AirPlane_Player>();
         planePrefab.StartMoving = true;
         air.Air_Plane = planePrefab.transform;
@@ -255,8 +255,8 @@ public class WeaponTests
     public void AirStrikeAimsLaunchesBombsAndRechargesOverAirAttackTime()
     {
         Build();
-        var near = MakeTank(0, -140, 1000);
-        var far = MakeTank(0, 200, 1000);
+        var near = MakeTank(0, 140, 1000);
+        var far = MakeTank(0, -200, 1000);
         Host.Frame();
         Press("4");
         Assert.Equal(3, Selected());
@@ -291,16 +291,20 @@ public class WeaponTests
         var plane = GameObject.Find("Air_Plane(Clone)").GetComponent<AirPlane_Player>();
         var rocket = plane.Rocket_1.GetComponent<CollisionDestroy_Plane>();
         Host.Frame();
-        Assert.Equal(new Vector3(0, 360, -997).ToString(), plane.transform.position.ToString());
+        Assert.Equal(new Vector3(0, 360, 997).ToString(), plane.transform.position.ToString());
 
         Assert.True(Scene.RunUntil(() => rocket.Gravite, 500));
         Assert.InRange(Vector3.Distance(plane.transform.position, target.transform.position), 387f, 390f);
+        float released = Time.time;
         Assert.Null(plane.Rocket_1.parent);
+        Assert.Null(plane.Rocket_2.parent);
         Assert.True(Scene.RunUntil(() => !rocket && !plane.Rocket_2, 200));
         Host.Frame();
         // Each rocket's explosion gives Damage (150) to every enemy within 60.
         Assert.Equal(700, near.life);
         Assert.Equal(1000, far.life);
+        Assert.True(Scene.RunUntil(() => !plane, 300));
+        Assert.InRange(Time.time - released, 4.99f, 5.03f);
         Press("4");
         Assert.Equal(0, Selected());
 
