@@ -27,8 +27,7 @@ namespace UnityEngine
             set
             {
                 // Stored normalised, as the engine does, so forward and up keep unit length.
-                float m = (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
-                var q = m > 1e-6f ? new Quaternion(value.x / m, value.y / m, value.z / m, value.w / m) : Quaternion.identity;
+                var q = Quaternion.Normalize(value);
                 localRot = parentTransform == null ? q : Quaternion.Inverse(parentTransform.rotation) * q;
             }
         }
