@@ -127,7 +127,7 @@ public class Boat_Script : MonoBehaviour
 			}
 			else if(Steps == 2)
 			{
-				if(((CreateObjects)transform.Find("Create_Tanks").GetComponent(typeof(CreateObjects))).CreatedNumber == SoilderCount)
+				if(((CreateObjects)transform.Find("Create_Tanks").GetComponent(typeof(CreateObjects))).CreatedNumber >= SoilderCount)
 				{
 					Steps = 3;
 					TimeStay = Time.time + 0.2f;
@@ -139,7 +139,7 @@ public class Boat_Script : MonoBehaviour
 				{
 					Steps = 1;
 					// The boat is destroyed TimeToDestroy seconds after leaving even if it never
-					// gets far enough away.
+					// reaches BoatFinalPlace.
 					Invoke("DestroySelf", TimeToDestroy);
 					WalkToSpawn = "Forward";
 				}
@@ -148,7 +148,7 @@ public class Boat_Script : MonoBehaviour
 		
 		if(WalkToSpawn == "Forward")
 		{
-			Quaternion modelRotation = Quaternion.LookRotation(GameObject.Find("BoatFinalPlace").transform.position-this.transform.position, Vector3.zero);
+			Quaternion modelRotation = Quaternion.LookRotation(GameObject.Find("BoatFinalPlace").transform.position-this.transform.position, Vector3.up);
 			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, modelRotation, Time.deltaTime * 1);
 			
 			Quaternion rotX = this.transform.rotation;
@@ -160,9 +160,8 @@ public class Boat_Script : MonoBehaviour
 			
 			this.transform.position = this.transform.position + (this.transform.forward * Time.deltaTime * Speed);
 			
-			// Distance is measured from the starting point, so the boat is also removed once it is
-			// 150 units from where it started.
-			if(Vector3.Distance(this.transform.position, StartPosition) >= 150)
+			// The boat is removed once it comes within 150 units of BoatFinalPlace.
+			if(Vector3.Distance(this.transform.position, GameObject.Find("BoatFinalPlace").transform.position) < 150)
 				DestroySelf();
 		}
 	}

@@ -136,9 +136,9 @@ public class Car : MonoBehaviour
 			}
 			else if (Steps == 2)
 			{
-				// Needs an exact match; if CreatedNumber never equals SoilderCount the truck stays
-				// parked forever.
-				if ((((CreateObjects)(transform.Find("Soilders_Create").GetComponent(typeof(CreateObjects)))).CreatedNumber) == SoilderCount)
+				// The spawner creates at least one soldier, so a SoilderCount of 0 still lets the
+				// truck leave.
+				if ((((CreateObjects)(transform.Find("Soilders_Create").GetComponent(typeof(CreateObjects)))).CreatedNumber) >= SoilderCount)
 				{
 					Steps = 3;
 					TimeStay = Time.time + 1.5f;
@@ -156,7 +156,7 @@ public class Car : MonoBehaviour
 		if (WalkToSpawn == "Forward")
 		{
 			Quaternion startRotation;
-			startRotation = Quaternion.LookRotation(StartPosition - transform.position, Vector3.zero);
+			startRotation = Quaternion.LookRotation(StartPosition - transform.position, Vector3.up);
 			transform.rotation = Quaternion.Slerp(transform.rotation, startRotation, Time.deltaTime * 1);
 			int rx;
 			rx = 0;

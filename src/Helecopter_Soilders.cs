@@ -116,8 +116,8 @@ public class Helecopter_Soilders : MonoBehaviour
 			}
 			else if (Steps == 2)
 			{
-				// Unloading ends only when CreatedNumber equals SoilderCount exactly.
-				if ((((CreateObjects)(transform.Find("Soilders_Create").GetComponent(typeof(CreateObjects)))).CreatedNumber) == SoilderCount)
+				// Unloading ends once CreatedNumber reaches SoilderCount.
+				if ((((CreateObjects)(transform.Find("Soilders_Create").GetComponent(typeof(CreateObjects)))).CreatedNumber) >= SoilderCount)
 				{
 					Steps = 3;
 					TimeStay = Time.time + 3;

@@ -132,6 +132,7 @@ public class Level_3 : MonoBehaviour
 	{
 		return !(GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Soilders_2").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_2").GetComponent<CreateObjects>().Count && 
+					GameObject.Find("Create_Soilders_3").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_3").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Car_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Car_Soilders_1").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Car_Soilders_2").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Car_Soilders_2").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().Count && 

@@ -178,14 +178,14 @@ public class Level_4 : MonoBehaviour
 			if(Steps == 2)
 			{
 				// DontRepeat latches each mid-wave trigger: once the helicopter spawner reaches 2,
-				// the extra spawns start once, and the count-4 trigger can fire only after that.
+				// the extra spawns start once, and the count-3 trigger can fire only after that.
 				if(!DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 2)
 				{
 					Create("Create_Helecopter_Soilders_2", 5,40,1,"Plane", 5, 3);
 					DontRepeat = true;
 				}
 				
-				if(DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 4)
+				if(DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 3)
 				{
 					// Re-calling Create on a running spawner resets CreatedNumber to 0 with a new
 					// Count, which extends the wave; CheckAllEnemiesDied then waits for these new
@@ -375,22 +375,22 @@ public class Level_4 : MonoBehaviour
 			else
 			if(Steps == 10)
 			{
-				// DontRepeat is false on entry to this wave, so the count-3 trigger can only fire
-				// after the count-5 trigger has set it.
-				if(DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 3)
+				// DontRepeat is false on entry to this wave, so the count-3 trigger fires first and
+				// the count-5 trigger only after it has set DontRepeat.
+				if(!DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 3)
 				{
 					Create("Create_Soilders_1",0,5,5,"", 0, 0);
 					Create("Create_Soilders_2",0,5,3,"", 0, 0);
 					Create("Create_Car_Soilders_1",0,30,4,"Car", 4, 1);
-					DontRepeat = false;
+					DontRepeat = true;
 				}
 								
-				if(!DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 5)
+				if(DontRepeat && GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber == 5)
 				{
 					Create("Create_Soilders_1",0,5,3,"", 0, 0);
 					Create("Create_Soilders_2",0,5,5,"", 0, 0);
 					Create("Create_Helecopter_Soilders_2",0,50,2,"Plane", 4, 3);
-					DontRepeat = true;
+					DontRepeat = false;
 				}
 				
 				if(CheckAllEnemiesDied())

@@ -128,8 +128,8 @@ public class Level_5 : MonoBehaviour {
 	/// <summary>
 	/// A wave is cleared only when every listed spawner has produced its full Count and no children
 	/// remain under "Enemys". Both are needed. Counting live enemies alone would pass in the gap
-	/// before a delayed spawner starts. Create_Helecopter_Soilders_2 and Create_Aids_1 are not in
-	/// this list, so they never hold up the check.
+	/// before a delayed spawner starts. Create_Aids_1 is not in this list, so it never holds up
+	/// the check.
 	/// </summary>
 	public virtual bool CheckAllEnemiesDied() {
 		return ((
@@ -147,6 +147,8 @@ public class Level_5 : MonoBehaviour {
 			(GameObject.Find("Create_Helecopters_2").GetComponent(typeof(CreateObjects)) as CreateObjects).Count &&
 			(GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber >=
 			(GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects).Count &&
+			(GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber >=
+			(GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects).Count &&
 			(GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber >=
 			(GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects)) as CreateObjects).Count &&
 			(GameObject.Find("Create_Tanks_2").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber >=

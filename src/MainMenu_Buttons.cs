@@ -12,7 +12,7 @@ public class MainMenu_Buttons : MonoBehaviour
     public AudioClip Mouse_Enter;
 	/// <summary>
 	/// Runs for every button using this script; the texture reset is skipped when MouseUp is
-	/// unassigned.
+	/// unassigned, as the pressed texture is when MouseDown is.
 	/// </summary>
 	public void OnMouseUp()
 	{
@@ -30,7 +30,8 @@ public class MainMenu_Buttons : MonoBehaviour
 
 	public void OnMouseDown()
 	{
-		guiTexture.texture = MouseDown;
+		if(MouseDown != null)
+			guiTexture.texture = MouseDown;
 		audio.clip = Mouse_Down;
 		audio.Play();
 	}

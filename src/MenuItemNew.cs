@@ -353,7 +353,7 @@ public class MenuItemNew : MonoBehaviour
 	
 		/// <summary>
 		/// This pulses the button while hovered. It grows by ScaledValue each frame until x reaches
-		/// MaxScale, then shrinks until x is 0 or below, then grows again. With ScaledValue 0.01
+		/// MaxScale, then shrinks back to its width from Start, then grows again. With ScaledValue 0.01
 		/// from 0.2 to a MaxScale of 0.3, growing takes about 10 frames.
 		/// </summary>
 		public virtual void OnMouseOver ()
@@ -374,7 +374,7 @@ public class MenuItemNew : MonoBehaviour
 				
 				// This check runs in the same frame as the grow step, so a button can grow and
 				// shrink in one frame when Scaled has just been flipped.
-				if (transform.localScale.x > 0 && Scaled) {
+				if (transform.localScale.x > ButtonWidth && Scaled) {
 					var new3 = transform.localScale.x - ScaleButton.ScaledValue;
 					Vector3 localScale3 = transform.localScale;
 					localScale3.x = new3;
@@ -457,7 +457,7 @@ public class MenuItemNew : MonoBehaviour
 			}
 			if (ScaleButton.Scale) {
 				// Exit restores the scale saved in Start, which ends any pulse that was in
-				// progress. Scaled is not reset, so the next hover may begin by shrinking.
+				// progress. Scaled is not reset, so the next hover may begin with a frame that clears it.
 				var new1 = ButtonWidth;
 				Vector3 localScale = transform.localScale;
 				localScale.x = new1;

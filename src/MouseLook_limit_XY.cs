@@ -40,9 +40,7 @@ public class MouseLook_limit_XY : MonoBehaviour {
 			}
 			else {
 				if(this.axes == RotationAxes.MouseX) {
-					// rotationX starts at 0 each frame here, so this mode sets the yaw from this
-					// frame's input alone instead of adding to it.
-					rotationX += Input.GetAxis("Mouse X") * this.sensitivityX;
+					rotationX = this.transform.localEulerAngles.y + (Input.GetAxis("Mouse X") * this.sensitivityX);
 					rotationX = Mathf.Clamp(rotationX, this.minimumX, this.maximumX);
 					this.transform.localEulerAngles = new Vector3(0, rotationX, 0);
 				}

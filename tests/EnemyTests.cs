@@ -30,7 +30,7 @@ static class Battle
         At(Scene.Make("CarPlace_1", Scene.Make("CarSpawns")), 0, 0, 400);
         At(Scene.Make("Place_1", Scene.Make("HolocopterSpawns")), 0, 50, 400);
         At(Scene.Make("BoatPlace_1", Scene.Make("BoatSpawns")), 0, 0, 600);
-        At(Scene.Make("BoatFinalPlace"), 1000, 0, 1000);
+        At(Scene.Make("BoatFinalPlace"), 300, 0, 1000);
         var boom = Scene.Prefab("Explosion", typeof(Rigidbody), typeof(Gravity), typeof(DestroyUrSelf));
         boom.rigidbody.useGravity = false;
         boom.GetComponent<DestroyUrSelf>().DestroyTime = 1;
@@ -308,7 +308,13 @@ public class EnemyTests
         var boat = g.GetComponent<Boat_Script>();
         Assert.True(Scene.RunUntil(() => boat.WalkToSpawn == "Stay"));
         Assert.InRange(Vector3.Distance(g.transform.position, GameObject.Find("BoatPlace_1").transform.position), 45, 50);
-        Assert.True(Scene.RunUntil(() => !g));
+        // It sails away and is removed the frame it comes within 150 of BoatFinalPlace, before its 10 s timer.
+        Assert.True(Scene.RunUntil(() => boat.WalkToSpawn == "Forward"));
+        float left = Time.time;
+        var last = g.transform.position;
+        Assert.True(Scene.RunUntil(() => { if (g) last = g.transform.position; return !g; }));
+        Assert.InRange(Vector3.Distance(last, GameObject.Find("BoatFinalPlace").transform.position), 150, 152);
+        Assert.InRange(Time.time - left, 3, 9);
         var tank = Battle.Made("Tank");
         Assert.NotNull(tank);
         Assert.Null(Battle.Made("Tank", 1));

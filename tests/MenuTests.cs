@@ -176,6 +176,11 @@ public class MenuTests
         Assert.Same(b.MouseUp, ok.guiTexture.texture);
         ok.SendMessage("OnMouseExit");
         Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.5f), ok.guiTexture.color);
+        // A button with no textures keeps its image through a press.
+        var bare = Gui("OK_About_Btn", true, typeof(AudioSource), typeof(MainMenu_Buttons));
+        var image = bare.guiTexture.texture = new Texture2D(1, 1);
+        bare.SendMessage("OnMouseDown"); bare.SendMessage("OnMouseUp");
+        Assert.Same(image, bare.guiTexture.texture);
     }
 
     // ---- Jobs 4 and 5: MenuItemNew buttons, named by their flag in Start ----

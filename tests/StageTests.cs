@@ -80,20 +80,20 @@ public class StageTests
 
     // Rows: soldiers, cars, aircraft, stars.
     [Fact]
-    public void Stage4WinsAfterFiveRounds() => Win(4, "Soilders_1 Soilders_2 Car_Soilders_1 Car_Soilders_2 Helecopters_1 Helecopter_Soilders_1 Helecopter_Soilders_2 Stars_1 Aids_1", "0 41 23 3",
-        "1/5: Car 7 (28), Helecopter 3, Plane 4 (14)",
+    public void Stage4WinsAfterFiveRounds() => Win(4, "Soilders_1 Soilders_2 Car_Soilders_1 Car_Soilders_2 Helecopters_1 Helecopter_Soilders_1 Helecopter_Soilders_2 Stars_1 Aids_1", "0 44 23 3",
+        "1/5: Car 9 (38), Helecopter 5, Plane 4 (16)",
         "2/5: Aid 1, Car 10 (50), Helecopter 5, Plane 4 (14), Star 1",
         "3/5: Car 7 (32), Helecopter 4, Plane 4 (20), Soilder 16",
         "4/5: Car 9 (44), Helecopter 6, Plane 6 (30), Soilder 13, Star 1",
-        "5/5: Aid 1, Car 8 (32), Helecopter 5, Plane 5 (20), Soilder 18, Star 1");
+        "5/5: Aid 1, Car 9 (36), Helecopter 5, Plane 5 (20), Soilder 26, Star 1");
 
     // Rows: soldiers, cars, aircraft, tanks, stars.
     [Fact]
-    public void Stage5WinsAfterSixRounds() => Win(5, "Soilders_1 Soilders_2 Car_Soilders_1 Car_Soilders_2 Helecopters_1 Helecopters_2 Helecopter_Soilders_1 Helecopter_Soilders_2 Tanks_1 Tanks_2 Stars_1 Aids_1", "0 37 29 0 3",
+    public void Stage5WinsAfterSixRounds() => Win(5, "Soilders_1 Soilders_2 Car_Soilders_1 Car_Soilders_2 Helecopters_1 Helecopters_2 Helecopter_Soilders_1 Helecopter_Soilders_2 Tanks_1 Tanks_2 Stars_1 Aids_1", "0 37 30 0 3",
         "1/6: Car 4 (12), Helecopter 3, Star 1, Tank 6",
         "2/6: Car 4 (12), Helecopter 3, Plane 4 (12), Tank 6",
         "3/6: Aid 1, Car 3 (9), Helecopter 4, Plane 4 (12), Soilder 5, Star 1, Tank 6",
-        "4/6: Car 8 (24), Helecopter 5, Plane 7 (21), Soilder 12, Tank 8",
+        "4/6: Car 8 (24), Helecopter 5, Plane 8 (24), Soilder 12, Tank 8",
         "5/6: Car 10 (30), Helecopter 5, Plane 8 (24), Soilder 16, Tank 9",
         "6/6: Aid 1, Car 8 (24), Helecopter 9, Plane 6 (18), Soilder 26, Star 1, Tank 7");
 

@@ -167,6 +167,10 @@ public class WeaponTests
         Assert.Equal(60f, look.rotationY);
         Assert.Equal(300f, look.transform.localEulerAngles.x, 3);
         Assert.Equal(2f, look.transform.localEulerAngles.y, 3);
+        // In the yaw-only mode a turn holds once the mouse stops.
+        look.axes = RotationAxes.MouseX;
+        Host.Axis("Mouse X", 1); Host.Frame(); Host.Axis("Mouse X", 0); Host.Frame();
+        Assert.Equal(4f, look.transform.localEulerAngles.y, 3);
     }
 
     [Fact]
