@@ -148,7 +148,8 @@ public class Boat_Script : MonoBehaviour
 		
 		if(WalkToSpawn == "Forward")
 		{
-			Quaternion modelRotation = Quaternion.LookRotation(GameObject.Find("BoatFinalPlace").transform.position-this.transform.position, Vector3.up);
+			Vector3 finalPlace = GameObject.Find("BoatFinalPlace").transform.position;
+			Quaternion modelRotation = Quaternion.LookRotation(finalPlace-this.transform.position, Vector3.up);
 			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, modelRotation, Time.deltaTime * 1);
 			
 			Quaternion rotX = this.transform.rotation;
@@ -161,7 +162,7 @@ public class Boat_Script : MonoBehaviour
 			this.transform.position = this.transform.position + (this.transform.forward * Time.deltaTime * Speed);
 			
 			// The boat is removed once it comes within 150 units of BoatFinalPlace.
-			if(Vector3.Distance(this.transform.position, GameObject.Find("BoatFinalPlace").transform.position) < 150)
+			if(Vector3.Distance(this.transform.position, finalPlace) < 150)
 				DestroySelf();
 		}
 	}
