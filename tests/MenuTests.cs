@@ -27,7 +27,7 @@ public class MenuTests
 
     static void Press(string key) { Host.Key(key, true); Host.Frame(); Host.Key(key, false); Host.Frame(); }
 
-    // ---- Job 3: the shooting main menu ----
+    // ---- The shooting main menu ----
 
     static SelectItems_Menu ShootingMenu()
     {
@@ -183,7 +183,7 @@ public class MenuTests
         Assert.Same(image, bare.guiTexture.texture);
     }
 
-    // ---- Jobs 4 and 5: MenuItemNew buttons, named by their flag in Start ----
+    // ---- MenuItemNew buttons (button menu and pause menu), named by their flag in Start ----
 
     static MenuItemNew Button(Action<Button_Function> flags, bool shown, string name = "Button")
     {

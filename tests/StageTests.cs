@@ -1,4 +1,4 @@
-// Jobs 8 and 9: each stage played from a save to its win, the rules the win rests on, and the buttons of a stage.
+// Each stage played from a save to its win, the rules the win rests on, and the buttons of a stage.
 using System.Linq;
 using StandIn;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 12 (player weapons) and 13 (air strike), driven by keys, mouse and frames on the stand-in.
+// Player weapons and the air strike, driven by keys, mouse and frames on the stand-in.
 using System.Collections.Generic;
 using StandIn;
 using UnityEngine;
