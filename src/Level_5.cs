@@ -25,53 +25,35 @@ public class Level_5 : MonoBehaviour {
 	public virtual void Start() {
 		PlayerScript.AirAttackStart = false;
 		GameObject.Find("Attack_Target").renderer.enabled = false;
-		int num = 75;
 		// pixelInset is a struct, so each rect is read, changed, then written back. Changing the
 		// copy alone would not affect the GUITexture. These overlays are sized to the screen once,
 		// at start.
 		var localRect = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
-		var num2 = (float)(localRect.height = num);
-		localRect.height = num2;
+		localRect.height = 75;
 		GameObject.Find("ActiveProgress").guiTexture.pixelInset = localRect;
-		var num3 = Screen.width;
 		var rect2 = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		var num4 = (float)(rect2.width = num3);
-		rect2.width = num4;
+		rect2.width = Screen.width;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = rect2;
-		var num5 = Screen.height;
 		var rect3 = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		var num6 = (float)(rect3.height = num5);
-		rect3.height = num6;
+		rect3.height = Screen.height;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = rect3;
-		var num7 = Screen.width;
 		var rect4 = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		var num8 = (float)(rect4.width = num7);
-		rect4.width = num8;
+		rect4.width = Screen.width;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = rect4;
-		var num9 = Screen.height;
 		var rect5 = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		var num10 = (float)(rect5.height = num9);
-		rect5.height = num10;
+		rect5.height = Screen.height;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = rect5;
-		var num11 = Screen.width;
 		var rect6 = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		var num12 = (float)(rect6.width = num11);
-		rect6.width = num12;
+		rect6.width = Screen.width;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = rect6;
-		var num13 = Screen.height;
 		var rect7 = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		var num14 = (float)(rect7.height = num13);
-		rect7.height = num14;
+		rect7.height = Screen.height;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = rect7;
-		var num15 = Screen.width;
 		var rect8 = GameObject.Find("Score_window").guiTexture.pixelInset;
-		var num16 = (float)(rect8.width = num15);
-		rect8.width = num16;
+		rect8.width = Screen.width;
 		GameObject.Find("Score_window").guiTexture.pixelInset = rect8;
-		var num17 = Screen.height;
 		var rect9 = GameObject.Find("Score_window").guiTexture.pixelInset;
-		var num18 = (float)(rect9.height = num17);
-		rect9.height = num18;
+		rect9.height = Screen.height;
 		GameObject.Find("Score_window").guiTexture.pixelInset = rect9;
 		if (!GamePlay.StopMusic) {
 			GameObject.Find("MusicOn_Off").guiTexture.texture = (GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew)) as MenuItemNew).ButtonTexture.MouseUp;
