@@ -158,12 +158,12 @@ public class Level_5 : MonoBehaviour {
 					// spawn, carry type ("Car" or "Plane" passes carried troops and a spawn
 					// point), troops carried, and spawn index. Example: start 5, interval 15,
 					// count 2 spawns two vehicles, each with 3 soldiers, at spawn point 1.
-					Create("Create_Stars_1", (float)UnityEngine.Random.Range(10, 40), (float)0, 1, string.Empty, 0, 0);
-					Create("Create_Car_Soilders_1", (float)5, (float)15, 2, "Car", 3, 1);
-					Create("Create_Car_Soilders_2", (float)0, (float)10, 2, "Car", 3, 3);
-					Create("Create_Helecopters_1", (float)0, (float)15, 3, string.Empty, 0, 0);
-					Create("Create_Tanks_1", (float)0, (float)15, 3, string.Empty, 0, 0);
-					Create("Create_Tanks_2", (float)5, (float)10, 3, string.Empty, 0, 0);
+					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
+					Create("Create_Car_Soilders_1", 5, 15, 2, "Car", 3, 1);
+					Create("Create_Car_Soilders_2", 0, 10, 2, "Car", 3, 3);
+					Create("Create_Helecopters_1", 0, 15, 3, string.Empty, 0, 0);
+					Create("Create_Tanks_1", 0, 15, 3, string.Empty, 0, 0);
+					Create("Create_Tanks_2", 5, 10, 3, string.Empty, 0, 0);
 					Steps = 2;
 				}
 				else {
@@ -184,13 +184,13 @@ public class Level_5 : MonoBehaviour {
 							if (!(Time.time < TimeToStart)) {
 								GameObject.Find("PlayerRound").guiText.text = (string)("2/" + AttacksCount);
 								Steps = 4;
-								Create("Create_Car_Soilders_1", (float)10, (float)20, 2, "Car", 3, 1);
-								Create("Create_Car_Soilders_2", (float)5, (float)25, 2, "Car", 3, 3);
-								Create("Create_Helecopters_1", (float)5, (float)15, 3, string.Empty, 0, 0);
-								Create("Create_Helecopter_Soilders_1", (float)0, (float)20, 3, "Plane", 3, 1);
-								Create("Create_Helecopter_Soilders_2", (float)15, (float)40, 1, "Plane", 3, 3);
-								Create("Create_Tanks_1", (float)0, (float)20, 3, string.Empty, 0, 0);
-								Create("Create_Tanks_2", (float)5, (float)20, 3, string.Empty, 0, 0);
+								Create("Create_Car_Soilders_1", 10, 20, 2, "Car", 3, 1);
+								Create("Create_Car_Soilders_2", 5, 25, 2, "Car", 3, 3);
+								Create("Create_Helecopters_1", 5, 15, 3, string.Empty, 0, 0);
+								Create("Create_Helecopter_Soilders_1", 0, 20, 3, "Plane", 3, 1);
+								Create("Create_Helecopter_Soilders_2", 15, 40, 1, "Plane", 3, 3);
+								Create("Create_Tanks_1", 0, 20, 3, string.Empty, 0, 0);
+								Create("Create_Tanks_2", 5, 20, 3, string.Empty, 0, 0);
 							}
 						}
 						else {
@@ -206,16 +206,16 @@ public class Level_5 : MonoBehaviour {
 									if (!(Time.time < TimeToStart)) {
 										GameObject.Find("PlayerRound").guiText.text = (string)("3/" + AttacksCount);
 										Steps = 6;
-										Create("Create_Stars_1", (float)UnityEngine.Random.Range(10, 40), (float)0, 1, string.Empty, 0, 0);
-										Create("Create_Aids_1", (float)0, (float)0, 1, string.Empty, 0, 0);
-										Create("Create_Soilders_1", (float)0, (float)5, 5, string.Empty, 0, 0);
-										Create("Create_Car_Soilders_1", (float)0, (float)25, 2, "Car", 3, 1);
-										Create("Create_Car_Soilders_2", (float)15, (float)25, 1, "Car", 3, 3);
-										Create("Create_Helecopters_1", (float)5, (float)15, 4, string.Empty, 0, 0);
-										Create("Create_Helecopter_Soilders_1", (float)0, (float)25, 2, "Plane", 3, 1);
-										Create("Create_Helecopter_Soilders_2", (float)10, (float)15, 2, "Plane", 3, 3);
-										Create("Create_Tanks_1", (float)0, (float)30, 3, string.Empty, 0, 0);
-										Create("Create_Tanks_2", (float)15, (float)20, 3, string.Empty, 0, 0);
+										Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
+										Create("Create_Aids_1", 0, 0, 1, string.Empty, 0, 0);
+										Create("Create_Soilders_1", 0, 5, 5, string.Empty, 0, 0);
+										Create("Create_Car_Soilders_1", 0, 25, 2, "Car", 3, 1);
+										Create("Create_Car_Soilders_2", 15, 25, 1, "Car", 3, 3);
+										Create("Create_Helecopters_1", 5, 15, 4, string.Empty, 0, 0);
+										Create("Create_Helecopter_Soilders_1", 0, 25, 2, "Plane", 3, 1);
+										Create("Create_Helecopter_Soilders_2", 10, 15, 2, "Plane", 3, 3);
+										Create("Create_Tanks_1", 0, 30, 3, string.Empty, 0, 0);
+										Create("Create_Tanks_2", 15, 20, 3, string.Empty, 0, 0);
 									}
 								}
 								else {
@@ -231,15 +231,15 @@ public class Level_5 : MonoBehaviour {
 											if (!(Time.time < TimeToStart)) {
 												GameObject.Find("PlayerRound").guiText.text = (string)("4/" + AttacksCount);
 												Steps = 8;
-												Create("Create_Soilders_1", (float)0, (float)5, 6, string.Empty, 0, 0);
-												Create("Create_Soilders_2", (float)5, (float)5, 6, string.Empty, 0, 0);
-												Create("Create_Car_Soilders_1", (float)5, (float)20, 4, "Car", 3, 1);
-												Create("Create_Car_Soilders_2", (float)10, (float)20, 4, "Car", 3, 3);
-												Create("Create_Helecopters_1", (float)15, (float)15, 5, string.Empty, 0, 0);
-												Create("Create_Helecopter_Soilders_1", (float)0, (float)25, 4, "Plane", 3, 1);
-												Create("Create_Helecopter_Soilders_2", (float)10, (float)25, 4, "Plane", 3, 3);
-												Create("Create_Tanks_1", (float)0, (float)15, 4, string.Empty, 0, 0);
-												Create("Create_Tanks_2", (float)5, (float)20, 4, string.Empty, 0, 0);
+												Create("Create_Soilders_1", 0, 5, 6, string.Empty, 0, 0);
+												Create("Create_Soilders_2", 5, 5, 6, string.Empty, 0, 0);
+												Create("Create_Car_Soilders_1", 5, 20, 4, "Car", 3, 1);
+												Create("Create_Car_Soilders_2", 10, 20, 4, "Car", 3, 3);
+												Create("Create_Helecopters_1", 15, 15, 5, string.Empty, 0, 0);
+												Create("Create_Helecopter_Soilders_1", 0, 25, 4, "Plane", 3, 1);
+												Create("Create_Helecopter_Soilders_2", 10, 25, 4, "Plane", 3, 3);
+												Create("Create_Tanks_1", 0, 15, 4, string.Empty, 0, 0);
+												Create("Create_Tanks_2", 5, 20, 4, string.Empty, 0, 0);
 											}
 										}
 										else {
@@ -255,15 +255,15 @@ public class Level_5 : MonoBehaviour {
 													if (!(Time.time < TimeToStart)) {
 														GameObject.Find("PlayerRound").guiText.text = (string)("5/" + AttacksCount);
 														Steps = 10;
-														Create("Create_Soilders_1", (float)0, (float)5, 8, string.Empty, 0, 0);
-														Create("Create_Soilders_2", (float)5, (float)5, 8, string.Empty, 0, 0);
-														Create("Create_Car_Soilders_1", (float)5, (float)20, 5, "Car", 3, 1);
-														Create("Create_Car_Soilders_2", (float)10, (float)20, 5, "Car", 3, 3);
-														Create("Create_Helecopters_1", (float)15, (float)20, 5, string.Empty, 0, 0);
-														Create("Create_Helecopter_Soilders_1", (float)0, (float)20, 4, "Plane", 3, 1);
-														Create("Create_Helecopter_Soilders_2", (float)10, (float)25, 4, "Plane", 3, 3);
-														Create("Create_Tanks_1", (float)0, (float)20, 5, string.Empty, 0, 0);
-														Create("Create_Tanks_2", (float)5, (float)20, 4, string.Empty, 0, 0);
+														Create("Create_Soilders_1", 0, 5, 8, string.Empty, 0, 0);
+														Create("Create_Soilders_2", 5, 5, 8, string.Empty, 0, 0);
+														Create("Create_Car_Soilders_1", 5, 20, 5, "Car", 3, 1);
+														Create("Create_Car_Soilders_2", 10, 20, 5, "Car", 3, 3);
+														Create("Create_Helecopters_1", 15, 20, 5, string.Empty, 0, 0);
+														Create("Create_Helecopter_Soilders_1", 0, 20, 4, "Plane", 3, 1);
+														Create("Create_Helecopter_Soilders_2", 10, 25, 4, "Plane", 3, 3);
+														Create("Create_Tanks_1", 0, 20, 5, string.Empty, 0, 0);
+														Create("Create_Tanks_2", 5, 20, 4, string.Empty, 0, 0);
 													}
 												}
 												else {
@@ -279,18 +279,18 @@ public class Level_5 : MonoBehaviour {
 															if (!(Time.time < TimeToStart)) {
 																GameObject.Find("PlayerRound").guiText.text = (string)("6/" + AttacksCount);
 																Steps = 12;
-																Create("Create_Stars_1", (float)UnityEngine.Random.Range(10, 50), (float)0, 1, string.Empty, 0, 0);
-																Create("Create_Aids_1", (float)0, (float)0, 1, string.Empty, 0, 0);
-																Create("Create_Soilders_1", (float)0, (float)5, 8, string.Empty, 0, 0);
-																Create("Create_Soilders_2", (float)20, (float)5, 8, string.Empty, 0, 0);
-																Create("Create_Car_Soilders_1", (float)0, (float)30, 2, "Car", 3, 1);
-																Create("Create_Car_Soilders_2", (float)20, (float)30, 2, "Car", 3, 2);
-																Create("Create_Helecopters_1", (float)15, (float)20, 5, string.Empty, 0, 0);
-																Create("Create_Helecopters_2", (float)0, (float)20, 4, string.Empty, 0, 0);
-																Create("Create_Helecopter_Soilders_1", (float)0, (float)30, 3, "Plane", 3, 1);
-																Create("Create_Helecopter_Soilders_2", (float)15, (float)30, 3, "Plane", 3, 3);
-																Create("Create_Tanks_1", (float)0, (float)20, 2, string.Empty, 0, 0);
-																Create("Create_Tanks_2", (float)20, (float)25, 2, string.Empty, 0, 0);
+																Create("Create_Stars_1", UnityEngine.Random.Range(10, 50), 0, 1, string.Empty, 0, 0);
+																Create("Create_Aids_1", 0, 0, 1, string.Empty, 0, 0);
+																Create("Create_Soilders_1", 0, 5, 8, string.Empty, 0, 0);
+																Create("Create_Soilders_2", 20, 5, 8, string.Empty, 0, 0);
+																Create("Create_Car_Soilders_1", 0, 30, 2, "Car", 3, 1);
+																Create("Create_Car_Soilders_2", 20, 30, 2, "Car", 3, 2);
+																Create("Create_Helecopters_1", 15, 20, 5, string.Empty, 0, 0);
+																Create("Create_Helecopters_2", 0, 20, 4, string.Empty, 0, 0);
+																Create("Create_Helecopter_Soilders_1", 0, 30, 3, "Plane", 3, 1);
+																Create("Create_Helecopter_Soilders_2", 15, 30, 3, "Plane", 3, 3);
+																Create("Create_Tanks_1", 0, 20, 2, string.Empty, 0, 0);
+																Create("Create_Tanks_2", 20, 25, 2, string.Empty, 0, 0);
 															}
 														}
 														else {
@@ -303,19 +303,19 @@ public class Level_5 : MonoBehaviour {
 																// CreatedNumber sits at its value.
 																if (!DontRepeat &&
 																    (GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber == 2) {
-																	Create("Create_Soilders_1", (float)0, (float)5, 3, string.Empty, 0, 0);
-																	Create("Create_Soilders_2", (float)0, (float)5, 3, string.Empty, 0, 0);
-																	Create("Create_Car_Soilders_2", (float)10, (float)1, 1, "Car", 3, 2);
+																	Create("Create_Soilders_1", 0, 5, 3, string.Empty, 0, 0);
+																	Create("Create_Soilders_2", 0, 5, 3, string.Empty, 0, 0);
+																	Create("Create_Car_Soilders_2", 10, 1, 1, "Car", 3, 2);
 																	DontRepeat = true;
 																}
 																if (DontRepeat &&
 																    (GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects)) as CreateObjects).CreatedNumber == 4) {
-																	Create("Create_Tanks_1", (float)0, (float)0, 1, string.Empty, 0, 0);
-																	Create("Create_Tanks_2", (float)5, (float)15, 2, string.Empty, 0, 0);
-																	Create("Create_Soilders_1", (float)0, (float)5, 5, string.Empty, 0, 0);
-																	Create("Create_Soilders_2", (float)5, (float)5, 3, string.Empty, 0, 0);
-																	Create("Create_Car_Soilders_1", (float)0, (float)15, 2, "Car", 3, 1);
-																	Create("Create_Car_Soilders_2", (float)5, (float)15, 2, "Car", 3, 2);
+																	Create("Create_Tanks_1", 0, 0, 1, string.Empty, 0, 0);
+																	Create("Create_Tanks_2", 5, 15, 2, string.Empty, 0, 0);
+																	Create("Create_Soilders_1", 0, 5, 5, string.Empty, 0, 0);
+																	Create("Create_Soilders_2", 5, 5, 3, string.Empty, 0, 0);
+																	Create("Create_Car_Soilders_1", 0, 15, 2, "Car", 3, 1);
+																	Create("Create_Car_Soilders_2", 5, 15, 2, "Car", 3, 2);
 																	DontRepeat = false;
 																}
 																// The round can only end after the helicopter
