@@ -63,7 +63,7 @@ public class Level_5 : MonoBehaviour {
 			GameObject.Find("MusicOn_Off").guiTexture.texture = (GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew)) as MenuItemNew).ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
-		GameObject.Find("PlayerRound").guiText.text = (string)("1/" + AttacksCount);
+		GameObject.Find("PlayerRound").guiText.text = "1/" + AttacksCount;
 		Steps = 0;
 		WinSteps = 0;
 		// LevelNumber indexes PlayerScript.LevelStars and decides which level gets unlocked
@@ -72,14 +72,14 @@ public class Level_5 : MonoBehaviour {
 		(GameObject.Find("GameManager").GetComponent(typeof(GamePlay)) as GamePlay).CurrentLevel = LevelNumber;
 		Screen.showCursor = false;
 		Screen.lockCursor = false;
-		(GameObject.Find("MouseCursor").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-		(GameObject.Find("NewEnemy_Window").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-		(GameObject.Find("Image_Window").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-		(GameObject.Find("OK_btn").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
+		GameObject.Find("MouseCursor").guiTexture.enabled = true;
+		GameObject.Find("NewEnemy_Window").guiTexture.enabled = true;
+		GameObject.Find("Image_Window").guiTexture.enabled = true;
+		GameObject.Find("OK_btn").guiTexture.enabled = true;
 		// Play starts stopped, with the new enemy window and OK button on screen. The wave machine
 		// does nothing until GamePlay.StopGame is cleared somewhere else.
 		GamePlay.StopGame = true;
-		(((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(Save_Load_Game))) as Save_Load_Game).LoadData();
+		(GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game).LoadData();
 		GameObject.Find("PlayerHealth").guiText.text = PlayerScript.Life.ToString();
 		GameObject.Find("PlayerArmor").guiText.text = PlayerScript.Armor.ToString();
 	}
@@ -182,7 +182,7 @@ public class Level_5 : MonoBehaviour {
 							// Once the pause has passed, the round label changes and the next
 							// round's spawners are armed, all in the same frame.
 							if (!(Time.time < TimeToStart)) {
-								GameObject.Find("PlayerRound").guiText.text = (string)("2/" + AttacksCount);
+								GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 								Steps = 4;
 								Create("Create_Car_Soilders_1", 10, 20, 2, "Car", 3, 1);
 								Create("Create_Car_Soilders_2", 5, 25, 2, "Car", 3, 3);
@@ -204,7 +204,7 @@ public class Level_5 : MonoBehaviour {
 							else {
 								if (Steps == 5) {
 									if (!(Time.time < TimeToStart)) {
-										GameObject.Find("PlayerRound").guiText.text = (string)("3/" + AttacksCount);
+										GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 										Steps = 6;
 										Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
 										Create("Create_Aids_1", 0, 0, 1, string.Empty, 0, 0);
@@ -229,7 +229,7 @@ public class Level_5 : MonoBehaviour {
 									else {
 										if (Steps == 7) {
 											if (!(Time.time < TimeToStart)) {
-												GameObject.Find("PlayerRound").guiText.text = (string)("4/" + AttacksCount);
+												GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 												Steps = 8;
 												Create("Create_Soilders_1", 0, 5, 6, string.Empty, 0, 0);
 												Create("Create_Soilders_2", 5, 5, 6, string.Empty, 0, 0);
@@ -253,7 +253,7 @@ public class Level_5 : MonoBehaviour {
 											else {
 												if (Steps == 9) {
 													if (!(Time.time < TimeToStart)) {
-														GameObject.Find("PlayerRound").guiText.text = (string)("5/" + AttacksCount);
+														GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 														Steps = 10;
 														Create("Create_Soilders_1", 0, 5, 8, string.Empty, 0, 0);
 														Create("Create_Soilders_2", 5, 5, 8, string.Empty, 0, 0);
@@ -277,7 +277,7 @@ public class Level_5 : MonoBehaviour {
 													else {
 														if (Steps == 11) {
 															if (!(Time.time < TimeToStart)) {
-																GameObject.Find("PlayerRound").guiText.text = (string)("6/" + AttacksCount);
+																GameObject.Find("PlayerRound").guiText.text = "6/" + AttacksCount;
 																Steps = 12;
 																Create("Create_Stars_1", UnityEngine.Random.Range(10, 50), 0, 1, string.Empty, 0, 0);
 																Create("Create_Aids_1", 0, 0, 1, string.Empty, 0, 0);
@@ -338,11 +338,11 @@ public class Level_5 : MonoBehaviour {
 																		Steps = 0;
 																		DontRepeat = false;
 																		Win_Level = true;
-																		(GameObject.Find("PlayerCamera").camera as Component).GetComponent<Camera>().enabled = true;
-																		(GameObject.Find("Camera_Plane").camera as Component).GetComponent<Camera>().enabled = false;
+																		GameObject.Find("PlayerCamera").camera.enabled = true;
+																		GameObject.Find("Camera_Plane").camera.enabled = false;
 																		GamePlay.StopGame = true;
-																		(((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(Save_Load_Game))) as Save_Load_Game).LoadData();
-							int num = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).Stars;
+																		(GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game).LoadData();
+							int num = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars;
 							// Stars is the count earned in this run and LevelStars holds the best
 							// kept for this level. Only the gain over that best is added to
 							// AllStars. Example: best 2, earned 3, so AllStars grows by 1 and the
@@ -350,7 +350,7 @@ public class Level_5 : MonoBehaviour {
 							int num2 = ((int)PlayerScript.LevelStars[LevelNumber]);
 							if (num > num2) {
 								num -= num2;
-																			PlayerScript.LevelStars[LevelNumber] = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).Stars;
+																			PlayerScript.LevelStars[LevelNumber] = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars;
 							}
 							else {
 								num = 0;
@@ -362,7 +362,7 @@ public class Level_5 : MonoBehaviour {
 																		if (PlayerScript.OpendLevel_Number < LevelNumber + 1) {
 																			PlayerScript.OpendLevel_Number = LevelNumber + 1;
 																		}
-																		(((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(Save_Load_Game))) as Save_Load_Game).SaveData();
+																		(GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game).SaveData();
 																	}
 																}
 															}
@@ -386,7 +386,7 @@ public class Level_5 : MonoBehaviour {
 				// values from the player's tallies.
 				if (WinSteps == 0) {
 							Screen.lockCursor = false;
-							(GameObject.Find("MouseCursor").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
+							GameObject.Find("MouseCursor").guiTexture.enabled = true;
 					GameObject.Find("Score_window").audio.Play();
 					var scoreColor = GameObject.Find("Score_window").guiTexture.color;
 					scoreColor.a = 0;
@@ -400,15 +400,15 @@ public class Level_5 : MonoBehaviour {
 					var repeatColor = GameObject.Find("Repeat_Level").guiTexture.color;
 					repeatColor.a = 0;
 					GameObject.Find("Repeat_Level").guiTexture.color = repeatColor;
-					(GameObject.Find("Score_window").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-					(GameObject.Find("Next_Level").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-					(GameObject.Find("Upgrade_Level").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-					(GameObject.Find("Repeat_Level").guiTexture as Component).GetComponent<GUITexture>().enabled = true;
-					GameObject.Find("Row_Value_1").guiText.text = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).SoildersKilled.ToString();
-					GameObject.Find("Row_Value_2").guiText.text = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).CarsKilled.ToString();
-					GameObject.Find("Row_Value_3").guiText.text = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).AirplanesKilled.ToString();
-					GameObject.Find("Row_Value_4").guiText.text = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).TanksKilled.ToString();
-					GameObject.Find("Row_Value_5").guiText.text = (((GameObject.Find("PlayerCamera").transform.Find("Weapons") as Component).GetComponent(typeof(PlayerScript))) as PlayerScript).Stars.ToString();
+					GameObject.Find("Score_window").guiTexture.enabled = true;
+					GameObject.Find("Next_Level").guiTexture.enabled = true;
+					GameObject.Find("Upgrade_Level").guiTexture.enabled = true;
+					GameObject.Find("Repeat_Level").guiTexture.enabled = true;
+					GameObject.Find("Row_Value_1").guiText.text = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).SoildersKilled.ToString();
+					GameObject.Find("Row_Value_2").guiText.text = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).CarsKilled.ToString();
+					GameObject.Find("Row_Value_3").guiText.text = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).AirplanesKilled.ToString();
+					GameObject.Find("Row_Value_4").guiText.text = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).TanksKilled.ToString();
+					GameObject.Find("Row_Value_5").guiText.text = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars.ToString();
 					WinSteps = 1;
 				}
 				else {
@@ -440,9 +440,9 @@ public class Level_5 : MonoBehaviour {
 					else {
 						if (WinSteps == 2) {
 							if (!(Time.time < TimeToStart)) {
-								(GameObject.Find("Scores_Items").transform.Find((string)("Row_" + RowNum)) as Component).GetComponent<GUITexture>().enabled = true;
-								(GameObject.Find("Scores_Items").transform.Find((string)("Row_Value_" + RowNum)) as Component).GetComponent<GUIText>().enabled = true;
-								GameObject.Find("Scores_Items").transform.Find((string)("Row_" + RowNum)).audio.Play();
+								GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).GetComponent<GUITexture>().enabled = true;
+								GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).GetComponent<GUIText>().enabled = true;
+								GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
 								// After row 5 both win flags are cleared. Since StopGame is still
 								// true, Update does nothing more from then on.
 								if (RowNum >= 5) {
