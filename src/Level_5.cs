@@ -417,16 +417,16 @@ public class Level_5 : MonoBehaviour {
 						// 10 frames, depending on frame rate rather than time.
 						if (!(GameObject.Find("Score_window").guiTexture.color.a >= 0.5)) {
 							var scoreColor = GameObject.Find("Score_window").guiTexture.color;
-							scoreColor.a += (float)0.05;
+							scoreColor.a += 0.05f;
 							GameObject.Find("Score_window").guiTexture.color = scoreColor;
 							var nextColor = GameObject.Find("Next_Level").guiTexture.color;
-							nextColor.a += (float)0.05;
+							nextColor.a += 0.05f;
 							GameObject.Find("Next_Level").guiTexture.color = nextColor;
 							var upgradeColor = GameObject.Find("Upgrade_Level").guiTexture.color;
-							upgradeColor.a += (float)0.05;
+							upgradeColor.a += 0.05f;
 							GameObject.Find("Upgrade_Level").guiTexture.color = upgradeColor;
 							var repeatColor = GameObject.Find("Repeat_Level").guiTexture.color;
-							repeatColor.a += (float)0.05;
+							repeatColor.a += 0.05f;
 							GameObject.Find("Repeat_Level").guiTexture.color = repeatColor;
 						}
 						else {
