@@ -181,7 +181,7 @@ public class Level_5 : MonoBehaviour {
 						if (Steps == 3) {
 							// Once the pause has passed, the round label changes and the next
 							// round's spawners are armed, all in the same frame.
-							if (!(Time.time < TimeToStart)) {
+							if (Time.time >= TimeToStart) {
 								GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 								Steps = 4;
 								Create("Create_Car_Soilders_1", 10, 20, 2, "Car", 3, 1);
@@ -203,7 +203,7 @@ public class Level_5 : MonoBehaviour {
 							}
 							else {
 								if (Steps == 5) {
-									if (!(Time.time < TimeToStart)) {
+									if (Time.time >= TimeToStart) {
 										GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 										Steps = 6;
 										Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
@@ -228,7 +228,7 @@ public class Level_5 : MonoBehaviour {
 									}
 									else {
 										if (Steps == 7) {
-											if (!(Time.time < TimeToStart)) {
+											if (Time.time >= TimeToStart) {
 												GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 												Steps = 8;
 												Create("Create_Soilders_1", 0, 5, 6, string.Empty, 0, 0);
@@ -252,7 +252,7 @@ public class Level_5 : MonoBehaviour {
 											}
 											else {
 												if (Steps == 9) {
-													if (!(Time.time < TimeToStart)) {
+													if (Time.time >= TimeToStart) {
 														GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 														Steps = 10;
 														Create("Create_Soilders_1", 0, 5, 8, string.Empty, 0, 0);
@@ -276,7 +276,7 @@ public class Level_5 : MonoBehaviour {
 													}
 													else {
 														if (Steps == 11) {
-															if (!(Time.time < TimeToStart)) {
+															if (Time.time >= TimeToStart) {
 																GameObject.Find("PlayerRound").guiText.text = "6/" + AttacksCount;
 																Steps = 12;
 																Create("Create_Stars_1", UnityEngine.Random.Range(10, 50), 0, 1, string.Empty, 0, 0);
@@ -330,7 +330,7 @@ public class Level_5 : MonoBehaviour {
 															}
 															else {
 																if (Steps == 13) {
-																	if (!(Time.time < TimeToStart)) {
+																	if (Time.time >= TimeToStart) {
 																		// Steps goes back to 0, and Win_Level sends later
 																		// frames to the score screen branch. StopGame is
 																		// also set, which keeps the wave branch from running
@@ -415,7 +415,7 @@ public class Level_5 : MonoBehaviour {
 					if (WinSteps == 1) {
 						// The fade adds 0.05 alpha per frame and stops at 0.5, so it takes about
 						// 10 frames, depending on frame rate rather than time.
-						if (!(GameObject.Find("Score_window").guiTexture.color.a >= 0.5)) {
+						if (GameObject.Find("Score_window").guiTexture.color.a < 0.5) {
 							var scoreColor = GameObject.Find("Score_window").guiTexture.color;
 							scoreColor.a += 0.05f;
 							GameObject.Find("Score_window").guiTexture.color = scoreColor;
@@ -439,7 +439,7 @@ public class Level_5 : MonoBehaviour {
 					}
 					else {
 						if (WinSteps == 2) {
-							if (!(Time.time < TimeToStart)) {
+							if (Time.time >= TimeToStart) {
 								GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).GetComponent<GUITexture>().enabled = true;
 								GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).GetComponent<GUIText>().enabled = true;
 								GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
@@ -459,8 +459,5 @@ public class Level_5 : MonoBehaviour {
 				}
 			}
 		}
-	}
-
-	public virtual void Main() {
 	}
 }
