@@ -342,20 +342,20 @@ public class Level_5 : MonoBehaviour {
 																		GameObject.Find("Camera_Plane").camera.enabled = false;
 																		GamePlay.StopGame = true;
 																		(GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game).LoadData();
-							int num = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars;
+							int newStars = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars;
 							// Stars is the count earned in this run and LevelStars holds the best
 							// kept for this level. Only the gain over that best is added to
 							// AllStars. Example: best 2, earned 3, so AllStars grows by 1 and the
 							// best becomes 3. Earned 2 or less adds 0 and leaves the best alone.
-							int num2 = ((int)PlayerScript.LevelStars[LevelNumber]);
-							if (num > num2) {
-								num -= num2;
+							int bestStars = (int)PlayerScript.LevelStars[LevelNumber];
+							if (newStars > bestStars) {
+								newStars -= bestStars;
 																			PlayerScript.LevelStars[LevelNumber] = (GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript).Stars;
 							}
 							else {
-								num = 0;
+								newStars = 0;
 							}
-																		PlayerScript.AllStars += num;
+																		PlayerScript.AllStars += newStars;
 																		// This only ever raises the unlocked level.
 																		// Replaying an earlier level never locks a later one
 																		// that is already open.
