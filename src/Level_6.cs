@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [System.Serializable]
@@ -57,29 +56,29 @@ public class Level_6 : MonoBehaviour {
 		GameObject.Find("Score_window").guiTexture.pixelInset = scoreWindowInset;
 		
 		if ( ! GamePlay.StopMusic) {
-			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)((GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew)) as MenuItemNew))).ButtonTexture.MouseUp as Texture;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
 		} else {
-			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)((GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew)) as MenuItemNew))).ButtonTexture.MouseDown as Texture;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
 		// The round label reads "n/6", built from AttacksCount. The per-wave labels further down
 		// hardcode the same total.
-		GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("1/", ((int)AttacksCount) as object);
-		Steps = (WinSteps = 0);
+		GameObject.Find("PlayerRound").guiText.text = "1/" + AttacksCount;
+		Steps = WinSteps = 0;
 		LevelNumber = 6;
 		
-		((GamePlay)((GameObject.Find("GameManager").GetComponent(typeof(GamePlay)) as GamePlay))).CurrentLevel = LevelNumber;
-		Screen.showCursor = bool.Parse(  "false");
-		Screen.lockCursor = bool.Parse(  "false");
-		((GameObject.Find("MouseCursor").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-		((GameObject.Find("NewEnemy_Window").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-		((GameObject.Find("Image_Window").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-		((GameObject.Find("OK_btn").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
+		((GamePlay)GameObject.Find("GameManager").GetComponent(typeof(GamePlay))).CurrentLevel = LevelNumber;
+		Screen.showCursor = false;
+		Screen.lockCursor = false;
+		GameObject.Find("MouseCursor").guiTexture.enabled = true;
+		GameObject.Find("NewEnemy_Window").guiTexture.enabled = true;
+		GameObject.Find("Image_Window").guiTexture.enabled = true;
+		GameObject.Find("OK_btn").guiTexture.enabled = true;
 		// The game starts paused behind the new-enemy window. Its OK button is expected to clear
 		// StopGame.
-		GamePlay.StopGame = bool.Parse(  "true");
-		((Save_Load_Game)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game))).LoadData();
+		GamePlay.StopGame = true;
+		((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
 		GameObject.Find("PlayerHealth").guiText.text = PlayerScript.Life.ToString();
 		GameObject.Find("PlayerArmor").guiText.text = PlayerScript.Armor.ToString();
 	}
@@ -89,38 +88,38 @@ public class Level_6 : MonoBehaviour {
 	/// CheckAllEnemiesDied sees the spawner as unfinished until it has created them all.
 	/// </summary>
 	public virtual void Create (string ObjectName , float StartTime , float CreatingTime , int Count , string CarryType , int CarryCount , int Spawn ){
-		((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).StartTime = StartTime;
-		((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).TimeToCreate = CreatingTime;
-		((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).Count = Count;
-		((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber = 0;
+		((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).StartTime = StartTime;
+		((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).TimeToCreate = CreatingTime;
+		((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).Count = Count;
+		((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).CreatedNumber = 0;
 		// Carrier settings are written only for vehicles that carry units. For other objects the
 		// spawner keeps whatever SoilderCount and SpawnNum it had before.
 		if (CarryType == "Car" || CarryType == "Plane" || CarryType == "Boat") {
-			((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).SoilderCount = CarryCount;
-			((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).SpawnNum = Spawn;
+			((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).SoilderCount = CarryCount;
+			((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).SpawnNum = Spawn;
 		}
-		((CreateObjects)((GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects)) as CreateObjects))).StartCreating = bool.Parse(  "true");
+		((CreateObjects)GameObject.Find(ObjectName).GetComponent(typeof(CreateObjects))).StartCreating = true;
 	}
 	public virtual bool CheckAllEnemiesDied (){
 		// True only when every spawner has created its full Count and the Enemys container has no
 		// children left. A spawner still waiting on its StartTime counts as unfinished, so a wave
 		// with a late star or a long delay keeps the next wave from starting. Every spawner named
 		// here must exist in the scene.
-		return (((( ! (((CreateObjects)((GameObject.Find("Create_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Car_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Car_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Car_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Car_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Helecopters_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Helecopters_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Tanks_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Tanks_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Boat_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Boat_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Boat_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Boat_2").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Boat_3").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Boat_3").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count))
-		|| ( ! (((CreateObjects)((GameObject.Find("Create_Stars_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).CreatedNumber >= ((CreateObjects)((GameObject.Find("Create_Stars_1").GetComponent(typeof(CreateObjects)) as CreateObjects))).Count)))
-		|| ( ! (GameObject.Find("Enemys").transform.childCount == 0))) ? 0 : 1) != 0 ;
+		return ((CreateObjects)GameObject.Find("Create_Soilders_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Soilders_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Soilders_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Soilders_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Car_Soilders_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Car_Soilders_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Car_Soilders_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Car_Soilders_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Helecopters_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Helecopters_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Helecopters_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Helecopter_Soilders_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Helecopter_Soilders_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Tanks_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Tanks_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Tanks_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Boat_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Boat_1").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Boat_2").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Boat_2").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Boat_3").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Boat_3").GetComponent(typeof(CreateObjects))).Count
+		&& ((CreateObjects)GameObject.Find("Create_Stars_1").GetComponent(typeof(CreateObjects))).CreatedNumber >= ((CreateObjects)GameObject.Find("Create_Stars_1").GetComponent(typeof(CreateObjects))).Count
+		&& GameObject.Find("Enemys").transform.childCount == 0;
 	}
 	public virtual void Update (){
 		// The wave sequence runs only while the game is not stopped and the score screen is not
@@ -146,17 +145,17 @@ public class Level_6 : MonoBehaviour {
 				// past it in the same frame.
 				if (CheckAllEnemiesDied()) {
 					Steps = 3;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 3f);
 				}
 			} else if (Steps == 3) {
 				if (Time.time >= TimeToStart) {
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("2/", ((int)AttacksCount) as object);
+					GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 					Steps = 4;
 					// This star spawns at a random start time from 10 to 39 seconds.
 					// UnityEngine.Random.Range with int arguments excludes the upper bound. The
 					// spawner holds back the next wave until it has created its star.
-					Create("Create_Stars_1", ((float)UnityEngine.Random.Range((int)10, (int)40)), ((float)0), 1, string.Empty, 0, 0);
+					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Helecopters_1", 5f, 15f, 4, string.Empty, 0, 0);
 					Create("Create_Helecopters_2", 0f, 10f, 4, string.Empty, 0, 0);
 					Create("Create_Boat_1", 0f, 10f, 5, "Boat", 1, 1);
@@ -166,12 +165,12 @@ public class Level_6 : MonoBehaviour {
 			} else if (Steps == 4) {
 				if (CheckAllEnemiesDied()) {
 					Steps = 5;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 3f);
 				}
 			} else if (Steps == 5) {
 				if (Time.time >= TimeToStart) {
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("3/", ((int)AttacksCount) as object);
+					GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 					Steps = 6;
 					Create("Create_Helecopters_1", 5f, 15f, 4, string.Empty, 0, 0);
 					Create("Create_Helecopters_2", 0f, 10f, 4, string.Empty, 0, 0);
@@ -183,14 +182,14 @@ public class Level_6 : MonoBehaviour {
 			} else if (Steps == 6) {
 				if (CheckAllEnemiesDied()) {
 					Steps = 7;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 2f);
 				}
 			} else if (Steps == 7) {
 				if (Time.time >= TimeToStart) {
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("4/", ((int)AttacksCount) as object);
+					GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 					Steps = 8;
-					Create("Create_Stars_1", ((float)UnityEngine.Random.Range((int)10, (int)40)), ((float)0), 1, string.Empty, 0, 0);
+					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Aids_1", 0f, 0f, 1, string.Empty, 0, 0);
 					Create("Create_Helecopters_1", 5f, 12f, 5, string.Empty, 0, 0);
 					Create("Create_Helecopters_2", 0f, 8f, 5, string.Empty, 0, 0);
@@ -202,12 +201,12 @@ public class Level_6 : MonoBehaviour {
 			} else if (Steps == 8) {
 				if (CheckAllEnemiesDied()) {
 					Steps = 9;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 3f);
 				}
 			} else if (Steps == 9) {
 				if (Time.time >= TimeToStart) {
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("5/", ((int)AttacksCount) as object);
+					GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 					Steps = 10;
 					Create("Create_Helecopters_1", 5f, 20f, 5, string.Empty, 0, 0);
 					Create("Create_Helecopters_2", 0f, 20f, 5, string.Empty, 0, 0);
@@ -220,18 +219,18 @@ public class Level_6 : MonoBehaviour {
 			} else if (Steps == 10) {
 				if (CheckAllEnemiesDied()) {
 					Steps = 11;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 3f);
 				}
 			} else if (Steps == 11) {
 				if (Time.time >= TimeToStart) {
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("6/", ((int)AttacksCount) as object);
+					GameObject.Find("PlayerRound").guiText.text = "6/" + AttacksCount;
 					Steps = 12;
 					// In the last wave the star may take up to 59 seconds and the health pack up
 					// to 49 seconds. Because completion waits on the star spawner, this wave can
 					// run at least that long even after all enemies are destroyed.
-					Create("Create_Stars_1", ((float)UnityEngine.Random.Range((int)10, (int)60)), ((float)0), 1, string.Empty, 0, 0);
-					Create("Create_Aids_1", ((float)UnityEngine.Random.Range((int)0, (int)50)), ((float)0), 1, string.Empty, 0, 0);
+					Create("Create_Stars_1", UnityEngine.Random.Range(10, 60), 0f, 1, string.Empty, 0, 0);
+					Create("Create_Aids_1", UnityEngine.Random.Range(0, 50), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Helecopters_1", 10f, 25f, 4, string.Empty, 0, 0);
 					Create("Create_Helecopters_2", 0f, 20f, 4, string.Empty, 0, 0);
 					Create("Create_Helecopter_Soilders_1", 0f, 25f, 4, "Plane", 4, 1);
@@ -243,7 +242,7 @@ public class Level_6 : MonoBehaviour {
 			} else if (Steps == 12) {
 				if (CheckAllEnemiesDied()) {
 					Steps = 13;
-					DontRepeat = bool.Parse(  "false");
+					DontRepeat = false;
 					TimeToStart = (Time.time + 3f);
 				}
 			} else if (Steps == 13) {
@@ -251,24 +250,24 @@ public class Level_6 : MonoBehaviour {
 					// Steps goes back to zero and Win_Level takes over Update. Save data is
 					// written in this same frame, before the score screen begins.
 					Steps = 0;
-					DontRepeat = bool.Parse(  "false");
-					Win_Level = bool.Parse(  "true");
-					((GameObject.Find("PlayerCamera").camera as Camera)).enabled = bool.Parse(  "true");
-					((GameObject.Find("Camera_Plane").camera as Camera)).enabled = bool.Parse(  "false");
-					GamePlay.StopGame = bool.Parse(  "true");
-					((Save_Load_Game)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game))).LoadData();
+					DontRepeat = false;
+					Win_Level = true;
+					GameObject.Find("PlayerCamera").camera.enabled = true;
+					GameObject.Find("Camera_Plane").camera.enabled = false;
+					GamePlay.StopGame = true;
+					((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
 					
 					// Stars earned in this run are read from the component on the Weapons child of
 					// PlayerCamera, the same object that holds Save_Load_Game.
-					int earnedStars = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).Stars;
+					int earnedStars = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 					// Stars already banked for this stage; only the excess over that record is
 					// added to AllStars. Example: record 2, earned 5, so AllStars gains 3 and the
 					// record becomes 5. Earning 2 or fewer adds nothing and leaves the record
 					// unchanged.
-					int previousStars = RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+					int previousStars = (int)PlayerScript.LevelStars[LevelNumber];
 					if (earnedStars > previousStars) {
 						earnedStars -= previousStars;
-						PlayerScript.LevelStars[LevelNumber] = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).Stars;
+						PlayerScript.LevelStars[LevelNumber] = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 					} else {
 						earnedStars = 0;
 					}
@@ -277,15 +276,15 @@ public class Level_6 : MonoBehaviour {
 					// opened, so replaying an earlier stage never lowers progress.
 					if (PlayerScript.OpendLevel_Number < (LevelNumber + 1))
 						PlayerScript.OpendLevel_Number = LevelNumber + 1;
-					((Save_Load_Game)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game)) as Save_Load_Game))).SaveData();
+					((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).SaveData();
 				}
 			}
 		} else if (Win_Level) {
 			// The score screen is a small state machine. It fades in the panels, then reveals five
 			// stat rows one at a time, each half a second after the last.
 			if (WinSteps == 0) {
-				Screen.lockCursor = bool.Parse(  "false");
-				((GameObject.Find("MouseCursor").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
+				Screen.lockCursor = false;
+				GameObject.Find("MouseCursor").guiTexture.enabled = true;
 				GameObject.Find("Score_window").audio.Play();
 				
 				Color scoreWindowColor = GameObject.Find("Score_window").guiTexture.color;
@@ -306,15 +305,15 @@ public class Level_6 : MonoBehaviour {
 				repeatLevelColor.a = 0;
 				GameObject.Find("Repeat_Level").guiTexture.color = repeatLevelColor;
 				
-				((GameObject.Find("Score_window").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-				((GameObject.Find("Next_Level").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-				((GameObject.Find("Upgrade_Level").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-				((GameObject.Find("Repeat_Level").guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-				GameObject.Find("Row_Value_1").guiText.text = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).SoildersKilled.ToString();
-				GameObject.Find("Row_Value_2").guiText.text = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).TanksKilled.ToString();
-				GameObject.Find("Row_Value_3").guiText.text = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).AirplanesKilled.ToString();
-				GameObject.Find("Row_Value_4").guiText.text = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).BoatsKilled.ToString();
-				GameObject.Find("Row_Value_5").guiText.text = ((PlayerScript)((GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript)) as PlayerScript))).Stars.ToString();
+				GameObject.Find("Score_window").guiTexture.enabled = true;
+				GameObject.Find("Next_Level").guiTexture.enabled = true;
+				GameObject.Find("Upgrade_Level").guiTexture.enabled = true;
+				GameObject.Find("Repeat_Level").guiTexture.enabled = true;
+				GameObject.Find("Row_Value_1").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).SoildersKilled.ToString();
+				GameObject.Find("Row_Value_2").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).TanksKilled.ToString();
+				GameObject.Find("Row_Value_3").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).AirplanesKilled.ToString();
+				GameObject.Find("Row_Value_4").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).BoatsKilled.ToString();
+				GameObject.Find("Row_Value_5").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars.ToString();
 				WinSteps = 1;
 			} else if (WinSteps == 1) {
 				// Alpha rises by 0.05 each frame, so the fade stops at half opacity after about
@@ -342,15 +341,15 @@ public class Level_6 : MonoBehaviour {
 				}
 			} else if (WinSteps == 2) {
 				if (Time.time >= TimeToStart) {
-					((GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).guiTexture as GUITexture)).enabled = bool.Parse(  "true");
-					((GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).guiText as GUIText)).enabled = bool.Parse(  "true");
-					((GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum) as Transform)).audio.Play();
+					GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).guiTexture.enabled = true;
+					GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).guiText.enabled = true;
+					GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
 					// Rows 1 to 5 match Row_Value_1 to Row_Value_5 filled in at WinSteps 0. After
 					// the fifth row, clearing Win_Level halts this class's Update, because
 					// StopGame is still true.
 					if (RowNum >= 5) {
 						WinSteps = 0;
-						Win_Level = bool.Parse(  "false");
+						Win_Level = false;
 					} else {
 						RowNum ++;
 						TimeToStart = (Time.time + 0.5f);
