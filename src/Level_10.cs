@@ -28,49 +28,38 @@ public class Level_10 : MonoBehaviour
 		GameObject.Find("Attack_Target").renderer.enabled = false;
 		// The progress bar height is fixed at 75 pixels. The overlays below are stretched to the
 		// current screen size once, at start. A resolution change after Start is not applied.
-		int num = 75;
 		Rect pixelInset = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
-		pixelInset.height = (float)num;
+		pixelInset.height = 75;
 		GameObject.Find("ActiveProgress").guiTexture.pixelInset = pixelInset;
-		int width = Screen.width;
 		Rect pixelInset2 = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		pixelInset2.width = (float)width;
+		pixelInset2.width = Screen.width;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset2;
-		int height = Screen.height;
 		Rect pixelInset3 = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		pixelInset3.height = (float)height;
+		pixelInset3.height = Screen.height;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset3;
-		int width2 = Screen.width;
 		Rect pixelInset4 = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		pixelInset4.width = (float)width2;
+		pixelInset4.width = Screen.width;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = pixelInset4;
-		int height2 = Screen.height;
 		Rect pixelInset5 = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		pixelInset5.height = (float)height2;
+		pixelInset5.height = Screen.height;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = pixelInset5;
-		int width3 = Screen.width;
 		Rect pixelInset6 = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pixelInset6.width = (float)width3;
+		pixelInset6.width = Screen.width;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pixelInset6;
-		int height3 = Screen.height;
 		Rect pixelInset7 = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pixelInset7.height = (float)height3;
+		pixelInset7.height = Screen.height;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pixelInset7;
-		int width4 = Screen.width;
 		Rect pixelInset8 = GameObject.Find("Score_window").guiTexture.pixelInset;
-		pixelInset8.width = (float)width4;
+		pixelInset8.width = Screen.width;
 		GameObject.Find("Score_window").guiTexture.pixelInset = pixelInset8;
-		int height4 = Screen.height;
 		Rect pixelInset9 = GameObject.Find("Score_window").guiTexture.pixelInset;
-		pixelInset9.height = (float)height4;
+		pixelInset9.height = Screen.height;
 		GameObject.Find("Score_window").guiTexture.pixelInset = pixelInset9;
-		int width5 = Screen.width;
 		Rect pixelInset10 = GameObject.Find("LastScreen").guiTexture.pixelInset;
-		pixelInset10.width = (float)width5;
+		pixelInset10.width = Screen.width;
 		GameObject.Find("LastScreen").guiTexture.pixelInset = pixelInset10;
-		int height5 = Screen.height;
 		Rect pixelInset11 = GameObject.Find("LastScreen").guiTexture.pixelInset;
-		pixelInset11.height = (float)height5;
+		pixelInset11.height = Screen.height;
 		GameObject.Find("LastScreen").guiTexture.pixelInset = pixelInset11;
 		// The button texture shows the music state: MouseUp when music plays and MouseDown when it
 		// is stopped.
@@ -447,17 +436,14 @@ public class Level_10 : MonoBehaviour
 				GameObject.Find("Score_window").audio.Play();
 				// The alphas must be zeroed before the textures are enabled, or the score screen
 				// would flash at full opacity for a frame before fading in.
-				int num13 = 0;
 				Color color = GameObject.Find("Score_window").guiTexture.color;
-				color.a = (float)num13;
+				color.a = 0;
 				GameObject.Find("Score_window").guiTexture.color = color;
-				int num15 = 0;
 				Color color3 = GameObject.Find("Finished_Game").guiTexture.color;
-				color3.a = (float)num15;
+				color3.a = 0;
 				GameObject.Find("Finished_Game").guiTexture.color = color3;
-				int num17 = 0;
 				Color color5 = GameObject.Find("Repeat_Level").guiTexture.color;
-				color5.a = (float)num17;
+				color5.a = 0;
 				GameObject.Find("Repeat_Level").guiTexture.color = color5;
 				GameObject.Find("Score_window").guiTexture.enabled = true;
 				GameObject.Find("Finished_Game").guiTexture.enabled = true;
@@ -481,17 +467,14 @@ public class Level_10 : MonoBehaviour
 				// they all start at 0 in WinSteps 0.
 				if (!(GameObject.Find("Score_window").guiTexture.color.a >= 0.5f))
 				{
-					float num19 = GameObject.Find("Score_window").guiTexture.color.a + 0.05f;
 					Color color7 = GameObject.Find("Score_window").guiTexture.color;
-					color7.a = num19;
+					color7.a += 0.05f;
 					GameObject.Find("Score_window").guiTexture.color = color7;
-					float num21 = GameObject.Find("Finished_Game").guiTexture.color.a + 0.05f;
 					Color color9 = GameObject.Find("Finished_Game").guiTexture.color;
-					color9.a = num21;
+					color9.a += 0.05f;
 					GameObject.Find("Finished_Game").guiTexture.color = color9;
-					float num23 = GameObject.Find("Repeat_Level").guiTexture.color.a + 0.05f;
 					Color color11 = GameObject.Find("Repeat_Level").guiTexture.color;
-					color11.a = num23;
+					color11.a += 0.05f;
 					GameObject.Find("Repeat_Level").guiTexture.color = color11;
 				}
 				else
