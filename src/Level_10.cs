@@ -65,16 +65,16 @@ public class Level_10 : MonoBehaviour
 		// is stopped.
 		if (!GamePlay.StopMusic)
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
 		}
 		else
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
-		// The Boo string addition gives "1/7". Later waves update only the leading number.
-		GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("1/", AttacksCount);
+		// The label starts as "1/7". Later waves update only the leading number.
+		GameObject.Find("PlayerRound").guiText.text = "1/" + AttacksCount;
 		Steps = 0;
 		WinSteps = 0;
 		LevelNumber = 10;
@@ -184,9 +184,9 @@ public class Level_10 : MonoBehaviour
 			{
 				// Steps is advanced in the same frame the wave is configured, so the wave is
 				// launched only once.
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("2/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 					Steps = 4;
 					// Wave 2 adds a medical pickup. It is not checked when testing whether the
 					// wave is cleared.
@@ -220,9 +220,9 @@ public class Level_10 : MonoBehaviour
 			}
 			else if (Steps == 5)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("3/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 					Steps = 6;
 					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
 					Create("Create_Soilders_1", 0, 4, 5, string.Empty, 0, 0);
@@ -255,9 +255,9 @@ public class Level_10 : MonoBehaviour
 			}
 			else if (Steps == 7)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("4/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 					Steps = 8;
 					Create("Create_Aids_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
 					Create("Create_Soilders_1", 0, 4, 5, string.Empty, 0, 0);
@@ -289,9 +289,9 @@ public class Level_10 : MonoBehaviour
 			}
 			else if (Steps == 9)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("5/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 					Steps = 10;
 					Create("Create_Soilders_1", 0, 4, 7, string.Empty, 0, 0);
 					Create("Create_Soilders_2", 0, 4, 7, string.Empty, 0, 0);
@@ -322,9 +322,9 @@ public class Level_10 : MonoBehaviour
 			}
 			else if (Steps == 11)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("6/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "6/" + AttacksCount;
 					Steps = 12;
 					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0, 1, string.Empty, 0, 0);
 					// Both the delay and the interval for the pickups are random: a start of 10 to
@@ -359,9 +359,9 @@ public class Level_10 : MonoBehaviour
 			}
 			else if (Steps == 13)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("7/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "7/" + AttacksCount;
 					Steps = 14;
 					Create("Create_Soilders_1", 0, 4, 7, string.Empty, 0, 0);
 					Create("Create_Soilders_2", 0, 4, 7, string.Empty, 0, 0);
@@ -390,7 +390,7 @@ public class Level_10 : MonoBehaviour
 					TimeToStart = Time.time + 3f;
 				}
 			}
-			else if (Steps == 15 && !(Time.time < TimeToStart))
+			else if (Steps == 15 && Time.time >= TimeToStart)
 			{
 				// Steps is reset and Win_Level is set, so from the next frame Update runs the
 				// score-screen branch. StopGame is set as well, so once the score screen finishes,
@@ -407,7 +407,7 @@ public class Level_10 : MonoBehaviour
 				// the gain is added to AllStars, so replaying a level cannot add the same stars
 				// twice. Example: best 2, this run 3, so AllStars goes up by 1 and LevelStars[10]
 				// becomes 3. Best 3, this run 2, so nothing is added and the record is kept.
-				int num2 = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+				int num2 = (int)PlayerScript.LevelStars[LevelNumber];
 				if (num > num2)
 				{
 					num -= num2;
@@ -465,7 +465,7 @@ public class Level_10 : MonoBehaviour
 				// 10 frames. The duration therefore depends on frame rate, not on time. All three
 				// textures share the Score_window alpha test, so they rise together only because
 				// they all start at 0 in WinSteps 0.
-				if (!(GameObject.Find("Score_window").guiTexture.color.a >= 0.5f))
+				if (GameObject.Find("Score_window").guiTexture.color.a < 0.5f)
 				{
 					Color color7 = GameObject.Find("Score_window").guiTexture.color;
 					color7.a += 0.05f;
@@ -489,11 +489,11 @@ public class Level_10 : MonoBehaviour
 			{
 				// Score rows are revealed one every 0.5 seconds, named "Row_1" to "Row_6" and
 				// "Row_Value_1" to "Row_Value_6". These names must exist under "Scores_Items".
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("Scores_Items").transform.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("Row_", RowNum)).guiTexture.enabled = true;
-					GameObject.Find("Scores_Items").transform.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("Row_Value_", RowNum)).guiText.enabled = true;
-					GameObject.Find("Scores_Items").transform.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("Row_", RowNum)).audio.Play();
+					GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).guiTexture.enabled = true;
+					GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).guiText.enabled = true;
+					GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
 					// After row 6, Win_Level is cleared and WinSteps is reset. Because StopGame is
 					// still true, Update then does nothing for the rest of the level.
 					if (RowNum >= 6)
