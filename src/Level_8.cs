@@ -411,21 +411,17 @@ public class Level_8 : MonoBehaviour
 				// frames. The fade speed therefore depends on frame rate, not on time.
 				if (!(GameObject.Find("Score_window").guiTexture.color.a >= 0.5f))
 				{
-					float alpha = GameObject.Find("Score_window").guiTexture.color.a + 0.05f;
 					Color color8 = GameObject.Find("Score_window").guiTexture.color;
-					color8.a = alpha;
+					color8.a += 0.05f;
 					GameObject.Find("Score_window").guiTexture.color = color8;
-					float alpha2 = GameObject.Find("Next_Level").guiTexture.color.a + 0.05f;
 					Color color9 = GameObject.Find("Next_Level").guiTexture.color;
-					color9.a = alpha2;
+					color9.a += 0.05f;
 					GameObject.Find("Next_Level").guiTexture.color = color9;
-					float alpha3 = GameObject.Find("Upgrade_Level").guiTexture.color.a + 0.05f;
 					Color color10 = GameObject.Find("Upgrade_Level").guiTexture.color;
-					color10.a = alpha3;
+					color10.a += 0.05f;
 					GameObject.Find("Upgrade_Level").guiTexture.color = color10;
-					float alpha4 = GameObject.Find("Repeat_Level").guiTexture.color.a + 0.05f;
 					Color color11 = GameObject.Find("Repeat_Level").guiTexture.color;
-					color11.a = alpha4;
+					color11.a += 0.05f;
 					GameObject.Find("Repeat_Level").guiTexture.color = color11;
 					return;
 				}
