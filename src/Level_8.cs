@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
@@ -68,16 +67,16 @@ public class Level_8 : MonoBehaviour
 		// or stopped to match it.
 		if (!GamePlay.StopMusic)
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)(((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp);
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
 		}
 		else
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)(((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown);
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
 		// The label is updated as each attack starts, from "1/6" to "6/6".
-		GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("1/", AttacksCount);
+		GameObject.Find("PlayerRound").guiText.text = "1/" + AttacksCount;
 		Steps = 0;
 		WinSteps = 0;
 		LevelNumber = 8;
@@ -92,7 +91,7 @@ public class Level_8 : MonoBehaviour
 		// Update runs no attacks until StopGame is cleared elsewhere. Until then the new-enemy
 		// window and OK button stay shown.
 		GamePlay.StopGame = true;
-		((Save_Load_Game)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(Save_Load_Game))).LoadData();
+		((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
 		GameObject.Find("PlayerHealth").guiText.text = PlayerScript.Life.ToString();
 		GameObject.Find("PlayerArmor").guiText.text = PlayerScript.Armor.ToString();
 	}
@@ -165,9 +164,9 @@ public class Level_8 : MonoBehaviour
 				// Odd steps wait out a short pause after an attack. Even steps run the next attack
 				// until CheckAllEnemiesDied passes. The pause is 3 seconds, except 2 seconds after
 				// the third attack.
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("2/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 					Steps = 4;
 					// The integer Random.Range excludes its upper bound, so the star pickup starts
 					// after 10 to 39 seconds.
@@ -195,9 +194,9 @@ public class Level_8 : MonoBehaviour
 			}
 			else if (Steps == 5)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("3/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 					Steps = 6;
 					Create("Create_Helecopters_1", 5f, 15f, 3, string.Empty, 0, 0);
 					Create("Create_Boat_1", 0f, 15f, 3, "Boat", 1, 1);
@@ -224,9 +223,9 @@ public class Level_8 : MonoBehaviour
 			}
 			else if (Steps == 7)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("4/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 					Steps = 8;
 					Create("Create_Stars_1", (float)Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Aids_1", 0f, 0f, 1, string.Empty, 0, 0);
@@ -256,9 +255,9 @@ public class Level_8 : MonoBehaviour
 			}
 			else if (Steps == 9)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("5/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 					Steps = 10;
 					Create("Create_Aids_1", 0f, 0f, 1, string.Empty, 0, 0);
 					Create("Create_Helecopters_1", 5f, 15f, 4, string.Empty, 0, 0);
@@ -289,9 +288,9 @@ public class Level_8 : MonoBehaviour
 			}
 			else if (Steps == 11)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("6/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "6/" + AttacksCount;
 					Steps = 12;
 					Create("Create_Stars_1", (float)Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Aids_1", 0f, 0f, 1, string.Empty, 0, 0);
@@ -330,7 +329,7 @@ public class Level_8 : MonoBehaviour
 					return;
 				}
 			}
-			else if (Steps == 13 && !(Time.time < TimeToStart))
+			else if (Steps == 13 && Time.time >= TimeToStart)
 			{
 				// Steps is reset to 0 and StopGame is set, so the attack sequence stops here while
 				// the Win_Level branch takes over.
@@ -340,18 +339,18 @@ public class Level_8 : MonoBehaviour
 				GameObject.Find("PlayerCamera").camera.enabled = true;
 				GameObject.Find("Camera_Plane").camera.enabled = false;
 				GamePlay.StopGame = true;
-				((Save_Load_Game)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(Save_Load_Game))).LoadData();
-				int stars = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).Stars;
+				((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
+				int stars = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 				// Stars only ever grow per level. Only the amount above the saved best is added to
 				// AllStars. For example, a saved 2 and a new 3 add 1 and store 3; a new 2 or lower
 				// adds 0 and leaves the stored value alone.
-				int savedStars = RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+				int savedStars = (int)PlayerScript.LevelStars[LevelNumber];
 				if (stars > savedStars)
 				{
 					stars -= savedStars;
 					// The full current star total is stored, not the difference that was added to
 					// AllStars.
-					PlayerScript.LevelStars[LevelNumber] = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).Stars;
+					PlayerScript.LevelStars[LevelNumber] = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 				}
 				else
 				{
@@ -364,7 +363,7 @@ public class Level_8 : MonoBehaviour
 				{
 					PlayerScript.OpendLevel_Number = LevelNumber + 1;
 				}
-				((Save_Load_Game)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(Save_Load_Game))).SaveData();
+				((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).SaveData();
 				return;
 			}
 		}
@@ -391,17 +390,17 @@ public class Level_8 : MonoBehaviour
 				Color color7 = GameObject.Find("Repeat_Level").guiTexture.color;
 				color7.a = 0f;
 				GameObject.Find("Repeat_Level").guiTexture.color = color7;
-				((GUITexture)GameObject.Find("Score_window").guiTexture).enabled = true;
-				((GUITexture)GameObject.Find("Next_Level").guiTexture).enabled = true;
-				((GUITexture)GameObject.Find("Upgrade_Level").guiTexture).enabled = true;
-				((GUITexture)GameObject.Find("Repeat_Level").guiTexture).enabled = true;
+				GameObject.Find("Score_window").guiTexture.enabled = true;
+				GameObject.Find("Next_Level").guiTexture.enabled = true;
+				GameObject.Find("Upgrade_Level").guiTexture.enabled = true;
+				GameObject.Find("Repeat_Level").guiTexture.enabled = true;
 				// Row values are filled in now but stay hidden until each row is revealed.
-				GameObject.Find("Row_Value_1").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).SoildersKilled.ToString();
-				GameObject.Find("Row_Value_2").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).TanksKilled.ToString();
-				GameObject.Find("Row_Value_3").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).AirplanesKilled.ToString();
-				GameObject.Find("Row_Value_4").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).ShipsKilled.ToString();
-				GameObject.Find("Row_Value_5").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).BoatsKilled.ToString();
-				GameObject.Find("Row_Value_6").guiText.text = ((PlayerScript)((Component)GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript))).Stars.ToString();
+				GameObject.Find("Row_Value_1").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).SoildersKilled.ToString();
+				GameObject.Find("Row_Value_2").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).TanksKilled.ToString();
+				GameObject.Find("Row_Value_3").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).AirplanesKilled.ToString();
+				GameObject.Find("Row_Value_4").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).ShipsKilled.ToString();
+				GameObject.Find("Row_Value_5").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).BoatsKilled.ToString();
+				GameObject.Find("Row_Value_6").guiText.text = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars.ToString();
 				WinSteps = 1;
 				return;
 			}
@@ -431,11 +430,11 @@ public class Level_8 : MonoBehaviour
 				RowNum = 1;
 				return;
 			}
-			else if (WinSteps == 2 && !(Time.time < TimeToStart))
+			else if (WinSteps == 2 && Time.time >= TimeToStart)
 			{
-				((GUITexture)((Component)GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_", RowNum))).guiTexture).enabled = true;
-				((GUIText)((Component)GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_Value_", RowNum))).guiText).enabled = true;
-				((Component)GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_", RowNum))).audio.Play();
+				GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).guiTexture.enabled = true;
+				GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).guiText.enabled = true;
+				GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
 				// After the sixth row, Win_Level is cleared and WinSteps reset. Because StopGame
 				// is still true, Update then does nothing more.
 				if (RowNum >= 6)
