@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -89,7 +88,7 @@ public class Level_7 : MonoBehaviour
 			GameObject.Find("Music_Level").audio.Stop();
 		}
 		// Round label starts at "1/4". Each later wave overwrites it.
-		GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("1/", AttacksCount);
+		GameObject.Find("PlayerRound").guiText.text = "1/" + AttacksCount;
 		Steps = 0;
 		WinSteps = 0;
 		// LevelNumber indexes PlayerScript.LevelStars and decides which level gets unlocked, so it
@@ -185,9 +184,9 @@ public class Level_7 : MonoBehaviour
 			}
 			else if (Steps == 3)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("2/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 					Steps = 4;
 					// The int overload of Random.Range excludes the upper bound, so the star
 					// appears after 10 to 39 s.
@@ -218,9 +217,9 @@ public class Level_7 : MonoBehaviour
 			}
 			else if (Steps == 5)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("3/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 					Steps = 6;
 					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Aids_1", 0f, 0f, 1, string.Empty, 0, 0);
@@ -251,9 +250,9 @@ public class Level_7 : MonoBehaviour
 			}
 			else if (Steps == 7)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
-					GameObject.Find("PlayerRound").guiText.text = RuntimeServices.op_Addition("4/", AttacksCount);
+					GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 					Steps = 8;
 					Create("Create_Stars_1", UnityEngine.Random.Range(10, 40), 0f, 1, string.Empty, 0, 0);
 					Create("Create_Soilders_1", 0f, 4f, 6, string.Empty, 0, 0);
@@ -282,7 +281,7 @@ public class Level_7 : MonoBehaviour
 					TimeToStart = Time.time + 3f;
 				}
 			}
-			else if (Steps == 9 && !(Time.time < TimeToStart))
+			else if (Steps == 9 && Time.time >= TimeToStart)
 			{
 				Steps = 0;
 				DontRepeat = false;
@@ -294,7 +293,7 @@ public class Level_7 : MonoBehaviour
 				int stars = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 				// LevelStars stores boxed values, so the saved best for this level is unboxed
 				// here.
-				int savedStars = RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+				int savedStars = (int)PlayerScript.LevelStars[LevelNumber];
 				// Only stars above the saved best are added to AllStars, so replaying a level
 				// cannot add the same stars twice. For example, 5 earned with 3 saved adds 2 and
 				// stores 5. Earning 3 or fewer adds 0.
@@ -376,13 +375,13 @@ public class Level_7 : MonoBehaviour
 					RowNum = 1;
 				}
 			}
-			else if (WinSteps == 2 && !(Time.time < TimeToStart))
+			else if (WinSteps == 2 && Time.time >= TimeToStart)
 			{
 				// Each child is found by name under "Scores_Items", so a row missing there breaks
 				// the reveal.
-				GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_", RowNum)).guiTexture.enabled = true;
-				GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_Value_", RowNum)).guiText.enabled = true;
-				GameObject.Find("Scores_Items").transform.Find(RuntimeServices.op_Addition("Row_", RowNum)).audio.Play();
+				GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).guiTexture.enabled = true;
+				GameObject.Find("Scores_Items").transform.Find("Row_Value_" + RowNum).guiText.enabled = true;
+				GameObject.Find("Scores_Items").transform.Find("Row_" + RowNum).audio.Play();
 				// After row 5 the summary ends. With Win_Level false and StopGame still true,
 				// Update does nothing from then on.
 				if (RowNum >= 5)
