@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -66,12 +65,12 @@ public class Level_9 : MonoBehaviour
 		GameObject.Find("Score_window").guiTexture.pixelInset = rect;
 		if (!GamePlay.StopMusic)
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
 		}
 		else
 		{
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
 		// The round counter shows the current wave out of AttacksCount, for example "1/5".
@@ -178,7 +177,7 @@ public class Level_9 : MonoBehaviour
 			}
 			else if (Steps == 3)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					GameObject.Find("PlayerRound").guiText.text = "2/" + AttacksCount;
 					Steps = 4;
@@ -205,7 +204,7 @@ public class Level_9 : MonoBehaviour
 			}
 			else if (Steps == 5)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					GameObject.Find("PlayerRound").guiText.text = "3/" + AttacksCount;
 					Steps = 6;
@@ -236,7 +235,7 @@ public class Level_9 : MonoBehaviour
 			}
 			else if (Steps == 7)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					GameObject.Find("PlayerRound").guiText.text = "4/" + AttacksCount;
 					Steps = 8;
@@ -266,7 +265,7 @@ public class Level_9 : MonoBehaviour
 			}
 			else if (Steps == 9)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					GameObject.Find("PlayerRound").guiText.text = "5/" + AttacksCount;
 					Steps = 10;
@@ -296,7 +295,7 @@ public class Level_9 : MonoBehaviour
 			}
 			else if (Steps == 11)
 			{
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					// Steps is reset and Win_Level is set, so from the next frame Update runs the
 					// score-screen branch instead of the waves. StopGame also stays true after the
@@ -309,7 +308,7 @@ public class Level_9 : MonoBehaviour
 					GamePlay.StopGame = true;
 					((Save_Load_Game)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
 					int stars = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
-					int num = RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+					int num = (int)PlayerScript.LevelStars[LevelNumber];
 					// Only stars above the stored best for this level are added to AllStars. For
 					// example, with a best of 2 and 3 earned, AllStars gains 1 and the best
 					// becomes 3. With 2 or fewer earned, nothing is added and the best stays the
@@ -396,7 +395,7 @@ public class Level_9 : MonoBehaviour
 			{
 				// One score row is shown every 0.5 seconds, from Row_1 to Row_5. After the fifth
 				// row, both WinSteps and Win_Level are cleared, so this branch stops.
-				if (!(Time.time < TimeToStart))
+				if (Time.time >= TimeToStart)
 				{
 					// The row objects are found by the names "Row_N" and "Row_Value_N", so the
 					// scene must contain children named this way for every N from 1 to 5.
