@@ -45,21 +45,15 @@ public class Cannon_Script : MonoBehaviour {
 	{
 		Transform newFire;
 		Transform newBullet;
-		float temp_float;
-		Vector3 temp_Vector3;
-		float temp_float1;
-		Vector3 temp_Vector31;
-		float temp_float2;
+		Vector3 position;
 		if(!(Time.time < this.TimeFire)) {
 			if(this.BulletsShootNum < this.BulletsNumber) {
 				this.TimeFire = Time.time + this.FireRate;
 				// Nudges the cannon back 0.1 on world z as recoil and moves it forward again after
 				// 0.1 s; if the coroutine stops early, the offset stays.
-				temp_float = this.transform.position.z - 0.1f;
-				temp_Vector3 = this.transform.position;
-				temp_float1 = temp_float2 = temp_float;
-				temp_Vector3.z = temp_float2;
-				temp_Vector31 = this.transform.position = temp_Vector3;
+				position = this.transform.position;
+				position.z -= 0.1f;
+				this.transform.position = position;
 				this.animation.Play("Take 001");
 				this.audio.clip = this.FireSound;
 				this.audio.Play();
@@ -76,11 +70,9 @@ public class Cannon_Script : MonoBehaviour {
 				// once they are equal.
 				GameObject.Find("Cannon_RPG_Bullets").guiText.text = this.BulletsShootNum + "/" + this.BulletsNumber;
 				yield return new WaitForSeconds(0.1f);
-				temp_float = this.transform.position.z + 0.1f;
-				temp_Vector3 = this.transform.position;
-				temp_float1 = temp_float2 = temp_float;
-				temp_Vector3.z = temp_float2;
-				temp_Vector31 = this.transform.position = temp_Vector3;
+				position = this.transform.position;
+				position.z += 0.1f;
+				this.transform.position = position;
 			}
 		}
 	}
