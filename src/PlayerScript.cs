@@ -70,8 +70,7 @@ public class PlayerScript : MonoBehaviour {
 	
 	public virtual void CountToActivate ()
 	{
-		Rect temp_pixinset;
-		float temp_float;
+		Rect pixelInset;
 		if(this.CurrentTimeForNextAttack < PlayerScript.AirAttackTime) {
 			this.CurrentTimeForNextAttack++;
 			// Each step is 75 divided by AirAttackTime, so the bar reaches a height of 75 just as
@@ -97,10 +96,9 @@ public class PlayerScript : MonoBehaviour {
 			}
 			// Growth stops at a height of 75 so the bar can't overshoot.
 			if(!(GameObject.Find("ActiveProgress").guiTexture.pixelInset.height >= 75)) {
-				temp_float = GameObject.Find("ActiveProgress").guiTexture.pixelInset.height + this.IncreaseHeight;
-				temp_pixinset = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
-				temp_pixinset.height = temp_float;
-				GameObject.Find("ActiveProgress").guiTexture.pixelInset = temp_pixinset;
+				pixelInset = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
+				pixelInset.height += this.IncreaseHeight;
+				GameObject.Find("ActiveProgress").guiTexture.pixelInset = pixelInset;
 			}
 		}
 		else {
@@ -200,35 +198,28 @@ public class PlayerScript : MonoBehaviour {
 	public virtual void Noise ()
 	{
 		int randomx;
-		Vector3 temp_Vector3;
+		Vector3 localPosition;
 		int randomz;
-		Vector3 temp_Vector31;
-		int x;
-		Vector3 temp_Vector32;
-		int z;
-		Vector3 temp_Vector33;
 		// Shakes the camera with random offsets of 0 to 4 on x and z until NoiseTime has passed,
 		// then puts it back at 0 and clears GetHitted.
 		if(!(Time.time > this.NoiseTime)) {
 			randomx = UnityEngine.Random.Range(0 , 5);
-			temp_Vector3 = GameObject.Find("PlayerCamera").transform.localPosition;
-			temp_Vector3.x = randomx;
-			temp_Vector31 = GameObject.Find("PlayerCamera").transform.localPosition = temp_Vector3;
+			localPosition = GameObject.Find("PlayerCamera").transform.localPosition;
+			localPosition.x = randomx;
+			GameObject.Find("PlayerCamera").transform.localPosition = localPosition;
 			randomz = UnityEngine.Random.Range(0 , 5);
-			temp_Vector32 = GameObject.Find("PlayerCamera").transform.localPosition;
-			temp_Vector32.z = randomz;
-			temp_Vector33 = GameObject.Find("PlayerCamera").transform.localPosition = temp_Vector32;
+			localPosition = GameObject.Find("PlayerCamera").transform.localPosition;
+			localPosition.z = randomz;
+			GameObject.Find("PlayerCamera").transform.localPosition = localPosition;
 		}
 		else {
 			PlayerScript.GetHitted = false;
-			x = 0;
-			temp_Vector3 = GameObject.Find("PlayerCamera").transform.localPosition;
-			temp_Vector3.x = x;
-			temp_Vector31 = GameObject.Find("PlayerCamera").transform.localPosition = temp_Vector3;
-			z = 0;
-			temp_Vector32 = GameObject.Find("PlayerCamera").transform.localPosition;
-			temp_Vector32.z = z;
-			temp_Vector33 = GameObject.Find("PlayerCamera").transform.localPosition = temp_Vector32;
+			localPosition = GameObject.Find("PlayerCamera").transform.localPosition;
+			localPosition.x = 0;
+			GameObject.Find("PlayerCamera").transform.localPosition = localPosition;
+			localPosition = GameObject.Find("PlayerCamera").transform.localPosition;
+			localPosition.z = 0;
+			GameObject.Find("PlayerCamera").transform.localPosition = localPosition;
 		}
 	}
 	
