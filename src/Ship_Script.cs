@@ -133,17 +133,15 @@ public class Ship_Script : UnityEngine.MonoBehaviour {
             UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation((Target.position - this.transform.position), UnityEngine.Vector3.up);
             this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, rotation, (UnityEngine.Time.deltaTime * 3));
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
                 // Zeroing the x and z quaternion components without renormalising keeps the ship
                 // turning about the vertical axis only.
-                AbsRotation.x = Abs;
+                AbsRotation.x = 0;
                 this.transform.rotation = AbsRotation;
             }
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-                AbsRotation.z = Abs;
+                AbsRotation.z = 0;
                 this.transform.rotation = AbsRotation;
             }
             this.transform.position = (this.transform.position + ((this.transform.forward * UnityEngine.Time.deltaTime) * Speed));
@@ -180,15 +178,13 @@ public class Ship_Script : UnityEngine.MonoBehaviour {
         UnityEngine.Quaternion look = UnityEngine.Quaternion.LookRotation((targetpoint - this.transform.position), UnityEngine.Vector3.up);
         this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, look, (UnityEngine.Time.deltaTime * 20));
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.x = Abs;
+            AbsRotation.x = 0;
             this.transform.rotation = AbsRotation;
         }
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.z = Abs;
+            AbsRotation.z = 0;
             this.transform.rotation = AbsRotation;
         }
         // TimeFire starts at 0, so the first shot goes out on the first attacking frame.

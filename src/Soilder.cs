@@ -107,15 +107,13 @@ public class Soilder : UnityEngine.MonoBehaviour {
         UnityEngine.Quaternion look = UnityEngine.Quaternion.LookRotation((targetpoint - this.transform.position), UnityEngine.Vector3.up);
         this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, look, (UnityEngine.Time.deltaTime * 10));
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.x = Abs;
+            AbsRotation.x = 0;
             this.transform.rotation = AbsRotation;
         }
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.z = Abs;
+            AbsRotation.z = 0;
             this.transform.rotation = AbsRotation;
         }
         if ((UnityEngine.Time.time >= TimeFire)) {
@@ -141,15 +139,13 @@ public class Soilder : UnityEngine.MonoBehaviour {
             UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation((Spawns.position - this.transform.position), UnityEngine.Vector3.up);
             this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, rotation, (UnityEngine.Time.deltaTime * 10));
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-                AbsRotation.x = Abs;
+                AbsRotation.x = 0;
                 this.transform.rotation = AbsRotation;
             }
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-                AbsRotation.z = Abs;
+                AbsRotation.z = 0;
                 this.transform.rotation = AbsRotation;
             }
             // Stops once within PlayerNear of the spawn point, and the first shot is delayed by

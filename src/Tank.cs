@@ -102,15 +102,13 @@ public class Tank : UnityEngine.MonoBehaviour {
         // Turns slowly at rate 1, so it can fire before it faces the player.
         this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, look, (UnityEngine.Time.deltaTime * 1));
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.x = Abs;
+            AbsRotation.x = 0;
             this.transform.rotation = AbsRotation;
         }
         {
-            int Abs = 0;
             UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-            AbsRotation.z = Abs;
+            AbsRotation.z = 0;
             this.transform.rotation = AbsRotation;
         }
         if ((UnityEngine.Time.time >= TimeFire)) {
@@ -134,15 +132,13 @@ public class Tank : UnityEngine.MonoBehaviour {
             UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation((Target.position - this.transform.position), UnityEngine.Vector3.up);
             this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, rotation, (UnityEngine.Time.deltaTime * 2));
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-                AbsRotation.x = Abs;
+                AbsRotation.x = 0;
                 this.transform.rotation = AbsRotation;
             }
             {
-                int Abs = 0;
                 UnityEngine.Quaternion AbsRotation = this.transform.rotation;
-                AbsRotation.z = Abs;
+                AbsRotation.z = 0;
                 this.transform.rotation = AbsRotation;
             }
             UnityEngine.Vector3 forward = this.transform.TransformDirection(UnityEngine.Vector3.forward);
