@@ -92,14 +92,10 @@ public class Car : MonoBehaviour
 			Quaternion targetRotation;
 			targetRotation = Quaternion.LookRotation(Tpos - transform.position, Vector3.up);
 			transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 1);
-			int rx;
-			rx = 0;
 			// Writing zero into raw quaternion components only approximates removing pitch and
 			// roll; the result is not re-normalized.
-			transform.rotation = new Quaternion(rx, transform.rotation.y, transform.rotation.z, transform.rotation.w);
-			int rz;
-			rz = 0;
-			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, rz, transform.rotation.w);
+			transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
 			transform.position = transform.position + transform.forward * Time.deltaTime * Speed;
 			Vector3 fwd;
 			fwd = transform.TransformDirection(Vector3.forward);
@@ -158,12 +154,8 @@ public class Car : MonoBehaviour
 			Quaternion startRotation;
 			startRotation = Quaternion.LookRotation(StartPosition - transform.position, Vector3.up);
 			transform.rotation = Quaternion.Slerp(transform.rotation, startRotation, Time.deltaTime * 1);
-			int rx;
-			rx = 0;
-			transform.rotation = new Quaternion(rx, transform.rotation.y, transform.rotation.z, transform.rotation.w);
-			int rz;
-			rz = 0;
-			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, rz, transform.rotation.w);
+			transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
 			transform.position = transform.position + transform.forward * Time.deltaTime * Speed;
 			if (Vector3.Distance(transform.position, StartPosition) < 50)
 			{

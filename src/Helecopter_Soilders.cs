@@ -77,10 +77,8 @@ public class Helecopter_Soilders : MonoBehaviour
 				Vector3 Tpos = Target.position;
 				Quaternion targetRotation = Quaternion.LookRotation(Tpos - transform.position, Vector3.up);
 				transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 1);
-				int rx = 0;
-				transform.rotation = new Quaternion(rx, transform.rotation.y, transform.rotation.z, transform.rotation.w);
-				int rz = 0;
-				transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, rz, transform.rotation.w);
+				transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+				transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
 				// Within 1000 units it also sinks 100 units per second while still moving forward.
 				if (Vector3.Distance(transform.position, Target.position) < 1000)
 				{

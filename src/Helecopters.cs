@@ -103,10 +103,8 @@ public class Helecopters : MonoBehaviour
 			Vector3 Tpos = Target.position;
 			Quaternion targetRotation = Quaternion.LookRotation(Tpos - transform.position, Vector3.up);
 			transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 1);
-			int rx = 0;
-			transform.rotation = new Quaternion(rx, transform.rotation.y, transform.rotation.z, transform.rotation.w);
-			int rz = 0;
-			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, rz, transform.rotation.w);
+			transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
 			if (WalkToPlayer)
 			{
 				transform.position = transform.position + transform.forward * Time.deltaTime * Speed;
@@ -123,8 +121,7 @@ public class Helecopters : MonoBehaviour
 			Vector3 Tpos = StartPosition;
 			Quaternion targetRotation = Quaternion.LookRotation(Tpos - transform.position, Vector3.up);
 			transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 1);
-			int rz = 0;
-			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, rz, transform.rotation.w);
+			transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
 			if (!WalkToPlayer)
 			{
 				transform.position = transform.position + transform.forward * Time.deltaTime * Speed;
