@@ -101,10 +101,9 @@ public class Ship_Script : UnityEngine.MonoBehaviour {
                     UnityEngine.Transform EffectNow = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(Explosion, this.transform.position, UnityEngine.Quaternion.identity)));
                     UnityEngine.Transform Effect_Water = ((UnityEngine.Transform)(UnityEngine.Object.Instantiate(Water_Exp, this.transform.position, UnityEngine.Quaternion.identity)));
                     // The one-time 2 unit lift happens before sinking starts next frame.
-                    float Pos = (this.transform.position.y + 2);
-                    UnityEngine.Vector3 v = this.transform.position;
-                    v.y = Pos;
-                    this.transform.position = v;
+                    UnityEngine.Vector3 position = this.transform.position;
+                    position.y += 2;
+                    this.transform.position = position;
                 }
             }
             else {
@@ -114,10 +113,9 @@ public class Ship_Script : UnityEngine.MonoBehaviour {
                     // Sinks a fixed 5 units per frame, not per second, so the sinking speed
                     // depends on frame rate; the ship is destroyed once y is at or below -380.
                     if ((this.transform.position.y > -380)) {
-                        float PosY = (this.transform.position.y - 5);
-                        UnityEngine.Vector3 v = this.transform.position;
-                        v.y = PosY;
-                        this.transform.position = v;
+                        UnityEngine.Vector3 position = this.transform.position;
+                        position.y -= 5;
+                        this.transform.position = position;
                     }
                     else {
                         UnityEngine.Object.Destroy(this.gameObject);
@@ -198,10 +196,9 @@ public class Ship_Script : UnityEngine.MonoBehaviour {
             ((ShipDamage)(bullet.GetComponent(typeof(ShipDamage)))).Damage = Damage;
             UnityEngine.Vector3 Dis = (this.transform.position - Target.position);
             // Moves the shell 40 units below the fire point before pushing it.
-            float PosY = (bullet.position.y - 40);
-            UnityEngine.Vector3 v = bullet.position;
-            v.y = PosY;
-            bullet.position = v;
+            UnityEngine.Vector3 position = bullet.position;
+            position.y -= 40;
+            bullet.position = position;
             // The push points from the ship to the player with a fixed size of 7000, whatever the
             // distance.
             bullet.rigidbody.AddForce(((-Dis.normalized * 7000)));

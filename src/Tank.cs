@@ -166,10 +166,9 @@ public class Tank : UnityEngine.MonoBehaviour {
             }
         }
         // Sinks 15 units per second on top of Move, so it keeps pressing against the ground.
-        float PosY = (this.transform.position.y - (15 * UnityEngine.Time.deltaTime));
-        UnityEngine.Vector3 v = this.transform.position;
-        v.y = PosY;
-        this.transform.position = v;
+        UnityEngine.Vector3 position = this.transform.position;
+        position.y -= 15 * UnityEngine.Time.deltaTime;
+        this.transform.position = position;
         // Move is still called every frame, also when the tank just switched to attacking this
         // frame.
         characterController.Move((((this.transform.forward * UnityEngine.Time.deltaTime) 
