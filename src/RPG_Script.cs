@@ -71,13 +71,11 @@ public class RPG_Script : MonoBehaviour
 				{
 					// The scope overlay is stretched to the current screen size every time it
 					// opens, so resolution changes are handled.
-					int screenWidth = Screen.width;
 					Rect pixelInset = GameObject.Find("RPGScope").guiTexture.pixelInset;
-					pixelInset.width = (float)screenWidth;
+					pixelInset.width = Screen.width;
 					GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset;
-					int screenHeight = Screen.height;
 					pixelInset = GameObject.Find("RPGScope").guiTexture.pixelInset;
-					pixelInset.height = (float)screenHeight;
+					pixelInset.height = Screen.height;
 					GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset;
 					GameObject.Find("RPGScope").guiTexture.enabled = true;
 					// Zoomed in: 20 degree field of view with lowered sensitivity (1 by 2) for
