@@ -119,7 +119,7 @@ public class PlayerScript : MonoBehaviour {
 			if(this.DieSteps == 0) {
 				GamePlay.StopGame = true;
 				Screen.lockCursor = false;
-				((Behaviour)(GameObject.Find("MouseCursor").guiTexture)).enabled = true;
+				GameObject.Find("MouseCursor").guiTexture.enabled = true;
 				GameObject.Find("Died_window").audio.Play();
 				color = GameObject.Find("Died_window").guiTexture.color;
 				color.a = 0;
@@ -133,10 +133,10 @@ public class PlayerScript : MonoBehaviour {
 				color = GameObject.Find("Repeat_Level_Died").guiTexture.color;
 				color.a = 0;
 				GameObject.Find("Repeat_Level_Died").guiTexture.color = color;
-				((Behaviour)(GameObject.Find("Died_window").guiTexture)).enabled = true;
-				((Behaviour)(GameObject.Find("PauseBlackScreen_Died").guiTexture)).enabled = true;
-				((Behaviour)(GameObject.Find("Upgrade_Level_Died").guiTexture)).enabled = true;
-				((Behaviour)(GameObject.Find("Repeat_Level_Died").guiTexture)).enabled = true;
+				GameObject.Find("Died_window").guiTexture.enabled = true;
+				GameObject.Find("PauseBlackScreen_Died").guiTexture.enabled = true;
+				GameObject.Find("Upgrade_Level_Died").guiTexture.enabled = true;
+				GameObject.Find("Repeat_Level_Died").guiTexture.enabled = true;
 				this.DieSteps = 1;
 			}
 			else {
