@@ -46,7 +46,7 @@ public class Car : MonoBehaviour
 	{
 		if (life > 0)
 		{
-			life = (int)(life - damage);
+			life -= damage;
 			// Integer division: with life 10 smoke appears once life drops below 5, and only once
 			// per truck.
 			if (life < MaxLife / 2 && !SmokeCreated)

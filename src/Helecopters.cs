@@ -45,7 +45,7 @@ public class Helecopters : MonoBehaviour
 	{
 		if (life > 0)
 		{
-			life = (int)(life - damage);
+			life -= damage;
 			if (life < MaxLife / 2 && !SmokeCreated)
 			{
 				Transform Smoke = (Transform)Instantiate(SmokeEffect, transform.position, Quaternion.identity);
