@@ -64,7 +64,7 @@ public class Cannon_Script : MonoBehaviour {
 				((RPG_Cannon_Damage)newBullet.GetComponent(typeof(RPG_Cannon_Damage))).Damage = this.Damage;
 				// A force of 8000 is applied once, so the bullet's speed depends on its rigidbody
 				// mass.
-				newBullet.rigidbody.AddForce(this.transform.forward * ((float)this.SpeedOfBullet));
+				newBullet.rigidbody.AddForce(this.transform.forward * this.SpeedOfBullet);
 				this.BulletsShootNum++;
 				// The label shows shots fired against capacity, for example "3/20"; firing stops
 				// once they are equal.

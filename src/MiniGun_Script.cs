@@ -109,7 +109,7 @@ public class MiniGun_Script : MonoBehaviour
 			Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.Bullet, this.FirePointer.transform.position, Quaternion.FromToRotation(Vector3.up, base.transform.forward));
 			((BulletDamage)newBullet.GetComponent(typeof(BulletDamage))).ShooterTag = "Player";
 			((BulletDamage)newBullet.GetComponent(typeof(BulletDamage))).Damage = PlayerScript.MiniGun;
-			newBullet.rigidbody.AddForce(base.transform.forward * (float)this.SpeedOfBullet);
+			newBullet.rigidbody.AddForce(base.transform.forward * this.SpeedOfBullet);
 			Vector3 direction = this.FirePointer.TransformDirection(new Vector3(0f, 0f, 1f));
 			RaycastHit hit = default(RaycastHit);
 			if (Physics.Raycast(this.FirePointer.position, direction, out hit, 5000f))
@@ -118,11 +118,11 @@ public class MiniGun_Script : MonoBehaviour
 				// SendMessage; only vehicles and "enemy" tags get a spark.
 				if (hit.collider.tag == "star" || hit.collider.tag == "aid")
 				{
-					hit.collider.gameObject.SendMessage("GetDamage", (object)PlayerScript.MiniGun);
+					hit.collider.gameObject.SendMessage("GetDamage", PlayerScript.MiniGun);
 				}
 				else if (hit.collider.tag == "enemy" || hit.collider.tag == "enemy_car" || hit.collider.tag == "enemy_soilder")
 				{
-					hit.collider.gameObject.SendMessage("GetDamage", (object)PlayerScript.MiniGun);
+					hit.collider.gameObject.SendMessage("GetDamage", PlayerScript.MiniGun);
 					if (hit.collider.tag == "enemy" || hit.collider.tag == "enemy_car")
 					{
 						Transform spark = (Transform)UnityEngine.Object.Instantiate(this.Spark, hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));

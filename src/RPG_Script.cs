@@ -110,7 +110,7 @@ public class RPG_Script : MonoBehaviour
 			// The rocket model points along -Z, hence the rotation from -Vector3.forward.
 			Transform newBullet = (Transform)UnityEngine.Object.Instantiate(this.Bullet, this.FirePointer.transform.position, Quaternion.FromToRotation(-Vector3.forward, base.transform.forward));
 			((RPG_Cannon_Damage)newBullet.GetComponent(typeof(RPG_Cannon_Damage))).Damage = this.Damage;
-			newBullet.rigidbody.AddForce(base.transform.forward * (float)this.SpeedOfBullet);
+			newBullet.rigidbody.AddForce(base.transform.forward * this.SpeedOfBullet);
 			this.BulletsShootNum++;
 			GameObject.Find("Cannon_RPG_Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.BulletsShootNum, "/"), (object)this.BulletsNumber);
 			// With rockets left, the launcher waits 0.5 s, plays reload and leaves scope mode.
