@@ -30,39 +30,33 @@ public class SelectItems_Menu : MonoBehaviour
 	void Start() 
 	{
 		//BlackScreen
-		int widthAA = Screen.width;
 		Rect rectAA = GameObject.Find("BlackScreen").guiTexture.pixelInset;
 		
-		rectAA.width = widthAA;
+		rectAA.width = Screen.width;
 		GameObject.Find("BlackScreen").guiTexture.pixelInset = rectAA;
 		
-		int heightAA = Screen.height;
 		Rect rectAAA = GameObject.Find("BlackScreen").guiTexture.pixelInset;
-		rectAAA.height = heightAA;
+		rectAAA.height = Screen.height;
 		GameObject.Find("BlackScreen").guiTexture.pixelInset = rectAAA;
 
 		//About
-		int widthBB = Screen.width;
 		Rect rectBB = GameObject.Find("About").guiTexture.pixelInset;
 		
-		rectBB.width = widthBB;
+		rectBB.width = Screen.width;
 		GameObject.Find("About").guiTexture.pixelInset = rectBB;
 		
-		int heightBB = Screen.height;
 		Rect rectBBB = GameObject.Find("About").guiTexture.pixelInset;
-		rectBBB.height = heightBB;
+		rectBBB.height = Screen.height;
 		GameObject.Find("About").guiTexture.pixelInset = rectBBB;
 
 		//Controls
-		int widthCC = Screen.width;
 		Rect rectCC = GameObject.Find("Controls").guiTexture.pixelInset;
 		
-		rectCC.width = widthCC;
+		rectCC.width = Screen.width;
 		GameObject.Find("Controls").guiTexture.pixelInset = rectCC;
 		
-		int heightCC = Screen.height;
 		Rect rectCCC = GameObject.Find("Controls").guiTexture.pixelInset;
-		rectCCC.height = heightCC;
+		rectCCC.height = Screen.height;
 		GameObject.Find("Controls").guiTexture.pixelInset = rectCCC;
 
 		Shooted = false;
@@ -80,14 +74,12 @@ public class SelectItems_Menu : MonoBehaviour
 		if(GameObject.Find("MouseCursor").guiTexture.enabled)
 		{
 			// The drawn cursor is offset 8 px right and 2 px up from the real mouse position.
-			float a = Input.mousePosition.x + 8;
 			Rect rect = GameObject.Find("MouseCursor").guiTexture.pixelInset;
-			rect.x = a;
+			rect.x = Input.mousePosition.x + 8;
 			GameObject.Find("MouseCursor").guiTexture.pixelInset = rect;
 			
-			float b = Input.mousePosition.y + 2;
 			Rect rect_a = GameObject.Find("MouseCursor").guiTexture.pixelInset;
-			rect_a.y = b;
+			rect_a.y = Input.mousePosition.y + 2;
 			GameObject.Find("MouseCursor").guiTexture.pixelInset = rect_a;
 		}
 		
@@ -97,9 +89,8 @@ public class SelectItems_Menu : MonoBehaviour
 		{
 			if(GameObject.Find("BlackScreen").guiTexture.color.a < 0.5f)
 			{
-				float a = GameObject.Find("BlackScreen").guiTexture.color.a + 0.005f;
 				Color col = GameObject.Find("BlackScreen").guiTexture.color;
-				col.a = a;
+				col.a += 0.005f;
 				GameObject.Find("BlackScreen").guiTexture.color = col;
 				
 				if(GameObject.Find("Music_Level").audio.volume > 0)
@@ -128,14 +119,12 @@ public class SelectItems_Menu : MonoBehaviour
 				// screen reaches 0.5 alpha, about 25 frames.
 				if(GameObject.Find("Controls").guiTexture.color.a < 0.5f)
 				{
-					float a = GameObject.Find("Controls").guiTexture.color.a + 0.02f;
 					Color col = GameObject.Find("Controls").guiTexture.color;
-					col.a = a;
+					col.a += 0.02f;
 					GameObject.Find("Controls").guiTexture.color = col;
 
-					float b = GameObject.Find("OK_Control_Btn").guiTexture.color.a + 0.02f;
 					Color col2 = GameObject.Find("OK_Control_Btn").guiTexture.color;
-					col2.a = b;
+					col2.a += 0.02f;
 					GameObject.Find("OK_Control_Btn").guiTexture.color = col2;
 				}
 				else
@@ -157,14 +146,12 @@ public class SelectItems_Menu : MonoBehaviour
 				// frees the gun.
 				if(GameObject.Find("Controls").guiTexture.color.a > 0)
 				{
-					float a = GameObject.Find("Controls").guiTexture.color.a - 0.02f;
 					Color col = GameObject.Find("Controls").guiTexture.color;
-					col.a = a;
+					col.a -= 0.02f;
 					GameObject.Find("Controls").guiTexture.color = col;
 
-					float b = GameObject.Find("OK_Control_Btn").guiTexture.color.a - 0.02f;
 					Color col2 = GameObject.Find("OK_Control_Btn").guiTexture.color;
-					col2.a = b;
+					col2.a -= 0.02f;
 					GameObject.Find("OK_Control_Btn").guiTexture.color = col2;
 				}
 				else
@@ -183,14 +170,12 @@ public class SelectItems_Menu : MonoBehaviour
 			{
 				if(GameObject.Find("About").guiTexture.color.a < 0.5f)
 				{
-					float a = GameObject.Find("About").guiTexture.color.a + 0.02f;
 					Color col = GameObject.Find("About").guiTexture.color;
-					col.a = a;
+					col.a += 0.02f;
 					GameObject.Find("About").guiTexture.color = col;
 					
-					float b = GameObject.Find("OK_About_Btn").guiTexture.color.a + 0.02f;
 					Color col2 = GameObject.Find("OK_About_Btn").guiTexture.color;
-					col2.a = b;
+					col2.a += 0.02f;
 					GameObject.Find("OK_About_Btn").guiTexture.color = col2;
 				}
 				else
@@ -208,14 +193,12 @@ public class SelectItems_Menu : MonoBehaviour
 			{
 				if(GameObject.Find("About").guiTexture.color.a > 0)
 				{
-					float a = GameObject.Find("About").guiTexture.color.a - 0.02f;
 					Color col = GameObject.Find("About").guiTexture.color;
-					col.a = a;
+					col.a -= 0.02f;
 					GameObject.Find("About").guiTexture.color = col;
 					
-					float b = GameObject.Find("OK_About_Btn").guiTexture.color.a - 0.02f;
 					Color col2 = GameObject.Find("OK_About_Btn").guiTexture.color;
-					col2.a = b;
+					col2.a -= 0.02f;
 					GameObject.Find("OK_About_Btn").guiTexture.color = col2;
 				}
 				else
