@@ -25,25 +25,20 @@ public class Upgrades_Manager : MonoBehaviour {
 	/// before Start copies PlayerScript values.
 	/// </summary>
 	public virtual void Awake() {
-		var menuWidth = Screen.width;
 		var menuWidthInset = GameObject.Find("MainMenu_Background").guiTexture.pixelInset;
-		menuWidthInset.width = menuWidth;
+		menuWidthInset.width = Screen.width;
 		GameObject.Find("MainMenu_Background").guiTexture.pixelInset = menuWidthInset;
-		var menuHeight = Screen.height;
 		var menuHeightInset = GameObject.Find("MainMenu_Background").guiTexture.pixelInset;
-		menuHeightInset.height = menuHeight;
+		menuHeightInset.height = Screen.height;
 		GameObject.Find("MainMenu_Background").guiTexture.pixelInset = menuHeightInset;
-		var backgroundWidth = Screen.width;
 		var backgroundWidthInset = GameObject.Find("Upgrade_Background").guiTexture.pixelInset;
-		backgroundWidthInset.width = backgroundWidth;
+		backgroundWidthInset.width = Screen.width;
 		GameObject.Find("Upgrade_Background").guiTexture.pixelInset = backgroundWidthInset;
-		var backgroundHeight = Screen.height;
 		var backgroundHeightInset = GameObject.Find("Upgrade_Background").guiTexture.pixelInset;
-		backgroundHeightInset.height = backgroundHeight;
+		backgroundHeightInset.height = Screen.height;
 		GameObject.Find("Upgrade_Background").guiTexture.pixelInset = backgroundHeightInset;
-		var colorWidth = Screen.width;
 		var colorWidthInset = GameObject.Find("Upgrade_Color").guiTexture.pixelInset;
-		colorWidthInset.width = colorWidth;
+		colorWidthInset.width = Screen.width;
 		GameObject.Find("Upgrade_Color").guiTexture.pixelInset = colorWidthInset;
 		((Save_Load_Game)GameObject.Find("GUI_Upgrade").GetComponent(typeof(Save_Load_Game))).LoadData();
 	}
@@ -75,16 +70,14 @@ public class Upgrades_Manager : MonoBehaviour {
 		for (int stage = 1; stage <= GameObject.Find("Sages_Levels").transform.childCount; stage++) {
 			if (stage <= Level_Number) {
 				// Reached stages are drawn at half alpha and accept clicks.
-				float alpha = 0.5f;
 				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
-				color.a = alpha;
+				color.a = 0.5f;
 				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
 				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = true;
 			} else {
 				// Unreached stages are drawn at quarter alpha and have their button disabled.
-				float alpha = 0.25f;
 				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
-				color.a = alpha;
+				color.a = 0.25f;
 				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
 				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = false;
 			}
@@ -100,33 +93,33 @@ public class Upgrades_Manager : MonoBehaviour {
 		for (int level = 1; level <= 3; level++) {
 			if (PlayerScript.Life >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			if (PlayerScript.Armor >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			if (PlayerScript.Medical >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			if (PlayerScript.MiniGun >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			if (PlayerScript.RPGBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			if (PlayerScript.CannonBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			// This is the reverse of the other stats: a Plane tier unlocks when AirAttackTime is
 			// at or below ItemValue, because a lower time counts as the better upgrade.
 			if (PlayerScript.AirAttackTime <= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
 				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).guiTexture.texture = (Texture)((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+				GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 		}
 	}
@@ -138,13 +131,11 @@ public class Upgrades_Manager : MonoBehaviour {
 		if (GameObject.Find("MouseCursor").guiTexture.enabled) {
 			// Draws the cursor 8 pixels right of and 2 pixels above the mouse position. pixelInset
 			// is a struct, so it is read, changed and written back.
-			float cursorX = Input.mousePosition.x + 8;
 			Rect insetX = GameObject.Find("MouseCursor").guiTexture.pixelInset;
-			insetX.x = cursorX;
+			insetX.x = Input.mousePosition.x + 8;
 			GameObject.Find("MouseCursor").guiTexture.pixelInset = insetX;
-			float cursorY = Input.mousePosition.y + 2;
 			Rect insetY = GameObject.Find("MouseCursor").guiTexture.pixelInset;
-			insetY.y = cursorY;
+			insetY.y = Input.mousePosition.y + 2;
 			GameObject.Find("MouseCursor").guiTexture.pixelInset = insetY;
 		}
 	}
