@@ -39,17 +39,14 @@ public class MainMenu_Buttons : MonoBehaviour
 	public void OnMouseEnter()
 	{
 		// Hover lightens the tint to 0.7 grey and plays the enter sound; exit restores 0.5.
-		var redValue = 0.7f;
 		var redColor = guiTexture.color;
-		redColor.r = redValue;
+		redColor.r = 0.7f;
 		guiTexture.color = redColor;
-		var greenValue = 0.7f;
 		var greenColor = guiTexture.color;
-		greenColor.g = greenValue;
+		greenColor.g = 0.7f;
 		guiTexture.color = greenColor;
-		var blueValue = 0.7f;
 		var blueColor = guiTexture.color;
-		blueColor.b = blueValue;
+		blueColor.b = 0.7f;
 		guiTexture.color = blueColor;
 		audio.clip = Mouse_Enter;
 		audio.Play();
@@ -57,17 +54,14 @@ public class MainMenu_Buttons : MonoBehaviour
 	
 	public void OnMouseExit()
 	{
-		var redValue = 0.5f;
 		var redColor = guiTexture.color;
-		redColor.r = redValue;
+		redColor.r = 0.5f;
 		guiTexture.color = redColor;
-		var greenValue = 0.5f;
 		var greenColor = guiTexture.color;
-		greenColor.g = greenValue;
+		greenColor.g = 0.5f;
 		guiTexture.color = greenColor;
-		var blueValue = 0.5f;
 		var blueColor = guiTexture.color;
-		blueColor.b = blueValue;
+		blueColor.b = 0.5f;
 		guiTexture.color = blueColor;
 	}
 }
