@@ -47,9 +47,8 @@ public class Logo_Script : MonoBehaviour
 				// on frame rate.
 				if(guiTexture.color.a < 0.5f)
 				{
-					var fadeInAlpha = guiTexture.color.a + 0.008f;
 					var fadeInColor = guiTexture.color;
-					fadeInColor.a = fadeInAlpha;
+					fadeInColor.a += 0.008f;
 					guiTexture.color = fadeInColor;
 				}
 				else
@@ -67,9 +66,8 @@ public class Logo_Script : MonoBehaviour
 				{
 					if(guiTexture.color.a > 0)
 					{
-						var fadeOutAlpha = guiTexture.color.a - 0.008f;
 						var fadeOutColor = guiTexture.color;
-						fadeOutColor.a = fadeOutAlpha;
+						fadeOutColor.a -= 0.008f;
 						guiTexture.color = fadeOutColor;
 					}
 					else
