@@ -267,9 +267,8 @@ public class Upgrade_Itemes : MonoBehaviour
 	{
 		if (GameObject.Find("Hints_window").guiTexture.color.a < 0.5f)
 		{
-			float hintAlpha = GameObject.Find("Hints_window").guiTexture.color.a + 0.05f;
 			Color tmp = GameObject.Find("Hints_window").guiTexture.color;
-			tmp.a = hintAlpha;
+			tmp.a += 0.05f;
 			GameObject.Find("Hints_window").guiTexture.color = tmp;
 		}
 	}
