@@ -19,7 +19,7 @@ public class Tank_menu : MonoBehaviour
 	IEnumerator GetDamage (int damage) 
 	{			
 		Transform newExplosion = (Transform)Instantiate(Explosion, transform.position, Quaternion.identity);
-		transform.position = transform.position = new Vector3(transform.position.x,(transform.position.y-30),transform.position.z);
+		transform.position = new Vector3(transform.position.x,(transform.position.y-30),transform.position.z);
 		SelectItems_Menu.Shooted = true;
 		SelectItems_Menu.Stop = true;
 		
