@@ -124,9 +124,8 @@ public class MenuItemNew : MonoBehaviour
 			// This undoes the downward offset applied in OnMouseDown, so ChangePosition buttons
 			// return to where they started.
 			if (ButtonPosition.ChangePosition) {
-				var newPos = transform.position.y + ButtonPosition.Y;
 				Vector3 position = transform.position;
-				position.y = newPos;
+				position.y += ButtonPosition.Y;
 				transform.position = position;
 			}
 			if (Application.loadedLevelName == "MainMenu") {
@@ -360,13 +359,11 @@ public class MenuItemNew : MonoBehaviour
 		{
 			if (ScaleButton.Scale) {
 				if (transform.localScale.x < ScaleButton.MaxScale && !Scaled) {
-					var new1 = transform.localScale.x + ScaleButton.ScaledValue;
 					Vector3 localScale = transform.localScale;
-					localScale.x = new1;
+					localScale.x += ScaleButton.ScaledValue;
 					transform.localScale = localScale;
-					var new2 = transform.localScale.y + ScaleButton.ScaledValue;
 					Vector3 localScale2 = transform.localScale;
-					localScale2.y = new2;
+					localScale2.y += ScaleButton.ScaledValue;
 					transform.localScale = localScale2;
 				} else {
 					Scaled = true;
@@ -375,13 +372,11 @@ public class MenuItemNew : MonoBehaviour
 				// This check runs in the same frame as the grow step, so a button can grow and
 				// shrink in one frame when Scaled has just been flipped.
 				if (transform.localScale.x > ButtonWidth && Scaled) {
-					var new3 = transform.localScale.x - ScaleButton.ScaledValue;
 					Vector3 localScale3 = transform.localScale;
-					localScale3.x = new3;
+					localScale3.x -= ScaleButton.ScaledValue;
 					transform.localScale = localScale3;
-					var new4 = transform.localScale.y - ScaleButton.ScaledValue;
 					Vector3 localScale4 = transform.localScale;
-					localScale4.y = new4;
+					localScale4.y -= ScaleButton.ScaledValue;
 					transform.localScale = localScale4;
 				} else {
 					Scaled = false;
@@ -392,9 +387,8 @@ public class MenuItemNew : MonoBehaviour
 		public virtual void OnMouseDown ()
 		{
 			if (ButtonPosition.ChangePosition) {
-				var newPos = transform.position.y - ButtonPosition.Y;
 				Vector3 position = transform.position;
-				position.y = newPos;
+				position.y -= ButtonPosition.Y;
 				transform.position = position;
 			}
 			// With AllowDown, pressing a button that already shows MouseDown switches it back to
@@ -415,17 +409,14 @@ public class MenuItemNew : MonoBehaviour
 		public virtual void OnMouseEnter ()
 		{
 			if (ChangeColors.Change) {
-				var new1 = ChangeColors.R;
 				Color color = guiTexture.color;
-				color.r = new1;
+				color.r = ChangeColors.R;
 				guiTexture.color = color;
-				var new2 = ChangeColors.G;
 				Color color2 = guiTexture.color;
-				color2.g = new2;
+				color2.g = ChangeColors.G;
 				guiTexture.color = color2;
-				var new3 = ChangeColors.B;
 				Color color3 = guiTexture.color;
-				color3.b = new3;
+				color3.b = ChangeColors.B;
 				guiTexture.color = color3;
 			}
 			if (ButtonTexture.MouseEnter != null) {
@@ -442,29 +433,24 @@ public class MenuItemNew : MonoBehaviour
 			if (ChangeColors.Change) {
 				// Exit always resets the tint to mid-grey 0.5, not to the colour the button
 				// started with.
-				var new1 = 0.5f;
 				Color color = guiTexture.color;
-				color.r = new1;
+				color.r = 0.5f;
 				guiTexture.color = color;
-				var new2 = 0.5f;
 				Color color2 = guiTexture.color;
-				color2.g = new2;
+				color2.g = 0.5f;
 				guiTexture.color = color2;
-				var new3 = 0.5f;
 				Color color3 = guiTexture.color;
-				color3.b = new3;
+				color3.b = 0.5f;
 				guiTexture.color = color3;
 			}
 			if (ScaleButton.Scale) {
 				// Exit restores the scale saved in Start, which ends any pulse that was in
 				// progress. Scaled is not reset, so the next hover may begin with a frame that clears it.
-				var new1 = ButtonWidth;
 				Vector3 localScale = transform.localScale;
-				localScale.x = new1;
+				localScale.x = ButtonWidth;
 				transform.localScale = localScale;
-				var new2 = ButtonHeight;
 				Vector3 localScale2 = transform.localScale;
-				localScale2.y = new2;
+				localScale2.y = ButtonHeight;
 				transform.localScale = localScale2;
 			}
 			if (ButtonTexture.MouseExit != null) {
