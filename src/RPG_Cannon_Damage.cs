@@ -24,7 +24,7 @@ public class RPG_Cannon_Damage : MonoBehaviour
 		// twice on that path, since the block below also runs.
 		if (collision.collider.tag == "star" || collision.collider.tag == "aid")
 		{
-			collision.collider.gameObject.SendMessage("GetDamage", (object)this.Damage);
+			collision.collider.gameObject.SendMessage("GetDamage", this.Damage);
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		// Colliding with other projectiles tagged "bullets" is ignored, so rockets pass through
@@ -49,7 +49,7 @@ public class RPG_Cannon_Damage : MonoBehaviour
 	{
 		if (collision.collider.tag == "star" || collision.collider.tag == "aid")
 		{
-			collision.collider.gameObject.SendMessage("GetDamage", (object)this.Damage);
+			collision.collider.gameObject.SendMessage("GetDamage", this.Damage);
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		if (!(collision.collider.tag == "bullets"))

@@ -30,7 +30,7 @@ public class ShipDamage : MonoBehaviour
 			// Enemy shots hitting enemies cause no damage, but the projectile is still destroyed.
 			if (this.ShooterTag != "enemy" && this.ShooterTag != "enemy_car" && this.ShooterTag != "enemy_soilder")
 			{
-				collision.collider.gameObject.SendMessage("GetDamage", (object)this.Damage);
+				collision.collider.gameObject.SendMessage("GetDamage", this.Damage);
 			}
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
@@ -43,7 +43,7 @@ public class ShipDamage : MonoBehaviour
 			}
 			// Player damage goes to the Weapons object under PlayerCamera through GetBulletDamage;
 			// this throws if that hierarchy is missing.
-			collision.collider.transform.Find("PlayerCamera").transform.Find("Weapons").gameObject.SendMessage("GetBulletDamage", (object)this.Damage);
+			collision.collider.transform.Find("PlayerCamera").transform.Find("Weapons").gameObject.SendMessage("GetBulletDamage", this.Damage);
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
 		else if (collision.collider.tag != "bullets")
