@@ -25,56 +25,47 @@ public class Level_1 : UnityEngine.MonoBehaviour
 	{
 		PlayerScript.AirAttackStart = false;
 		UnityEngine.GameObject.Find("Attack_Target").renderer.enabled = false;
-		int num = 75;
 		// pixelInset is a struct, so it is copied, changed and assigned back. Changing the copy
 		// alone would have no effect on the texture.
 		UnityEngine.Rect pixelInset = UnityEngine.GameObject.Find("ActiveProgress").guiTexture.pixelInset;
-		pixelInset.height = num;
+		pixelInset.height = 75;
 		UnityEngine.GameObject.Find("ActiveProgress").guiTexture.pixelInset = pixelInset;
 		// The scope, pause, death and score overlays are all stretched to the full screen size as
 		// it is at load time.
-		int width = UnityEngine.Screen.width;
 		UnityEngine.Rect pixelInset2 = UnityEngine.GameObject.Find("RPGScope").guiTexture.pixelInset;
-		pixelInset2.width = width;
+		pixelInset2.width = UnityEngine.Screen.width;
 		UnityEngine.GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset2;
-		int height = UnityEngine.Screen.height;
 		UnityEngine.Rect pixelInset3 = UnityEngine.GameObject.Find("RPGScope").guiTexture.pixelInset;
-		pixelInset3.height = height;
+		pixelInset3.height = UnityEngine.Screen.height;
 		UnityEngine.GameObject.Find("RPGScope").guiTexture.pixelInset = pixelInset3;
-		int width2 = UnityEngine.Screen.width;
 		UnityEngine.Rect pixelInset4 = UnityEngine.GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		pixelInset4.width = width2;
+		pixelInset4.width = UnityEngine.Screen.width;
 		UnityEngine.GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = pixelInset4;
-		int height2 = UnityEngine.Screen.height;
 		UnityEngine.Rect pixelInset5 = UnityEngine.GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		pixelInset5.height = height2;
+		pixelInset5.height = UnityEngine.Screen.height;
 		UnityEngine.GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = pixelInset5;
-		int width3 = UnityEngine.Screen.width;
 		UnityEngine.Rect pixelInset6 = UnityEngine.GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pixelInset6.width = width3;
+		pixelInset6.width = UnityEngine.Screen.width;
 		UnityEngine.GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pixelInset6;
-		int height3 = UnityEngine.Screen.height;
 		UnityEngine.Rect pixelInset7 = UnityEngine.GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pixelInset7.height = height3;
+		pixelInset7.height = UnityEngine.Screen.height;
 		UnityEngine.GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pixelInset7;
-		int width4 = UnityEngine.Screen.width;
 		UnityEngine.Rect pixelInset8 = UnityEngine.GameObject.Find("Score_window").guiTexture.pixelInset;
-		pixelInset8.width = width4;
+		pixelInset8.width = UnityEngine.Screen.width;
 		UnityEngine.GameObject.Find("Score_window").guiTexture.pixelInset = pixelInset8;
-		int height4 = UnityEngine.Screen.height;
 		UnityEngine.Rect pixelInset9 = UnityEngine.GameObject.Find("Score_window").guiTexture.pixelInset;
-		pixelInset9.height = height4;
+		pixelInset9.height = UnityEngine.Screen.height;
 		UnityEngine.GameObject.Find("Score_window").guiTexture.pixelInset = pixelInset9;
 		// The toggle button shows its up texture while music plays and its down texture while
 		// music is stopped, matching the global StopMusic setting.
 		if (!GamePlay.StopMusic)
 		{
-			UnityEngine.GameObject.Find("MusicOn_Off").guiTexture.texture = (UnityEngine.Texture)((MenuItemNew)UnityEngine.GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
+			UnityEngine.GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)UnityEngine.GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseUp;
 			UnityEngine.GameObject.Find("Music_Level").audio.Play();
 		}
 		else
 		{
-			UnityEngine.GameObject.Find("MusicOn_Off").guiTexture.texture = (UnityEngine.Texture)((MenuItemNew)UnityEngine.GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
+			UnityEngine.GameObject.Find("MusicOn_Off").guiTexture.texture = ((MenuItemNew)UnityEngine.GameObject.Find("MusicOn_Off").GetComponent(typeof(MenuItemNew))).ButtonTexture.MouseDown;
 			UnityEngine.GameObject.Find("Music_Level").audio.Stop();
 		}
 		Steps = 0;
@@ -164,7 +155,7 @@ public class Level_1 : UnityEngine.MonoBehaviour
 			}
 			else if (Steps == 3)
 			{
-				if (!(UnityEngine.Time.time < TimeToStart))
+				if (UnityEngine.Time.time >= TimeToStart)
 				{
 					UnityEngine.GameObject.Find("PlayerRound").guiText.text = "2/" + this.AttacksCount;
 					Steps = 4;
@@ -191,7 +182,7 @@ public class Level_1 : UnityEngine.MonoBehaviour
 			}
 			else if (Steps == 5)
 			{
-				if (!(UnityEngine.Time.time < TimeToStart))
+				if (UnityEngine.Time.time >= TimeToStart)
 				{
 					UnityEngine.GameObject.Find("PlayerRound").guiText.text = "3/" + this.AttacksCount;
 					Steps = 6;
@@ -214,7 +205,7 @@ public class Level_1 : UnityEngine.MonoBehaviour
 					TimeToStart = UnityEngine.Time.time + 3f;
 				}
 			}
-			else if (Steps == 7 && !(UnityEngine.Time.time < TimeToStart))
+			else if (Steps == 7 && UnityEngine.Time.time >= TimeToStart)
 			{
 				// Steps returns to 0 and StopGame is set, so the wave logic stays idle after the
 				// win.
@@ -225,22 +216,22 @@ public class Level_1 : UnityEngine.MonoBehaviour
 				UnityEngine.GameObject.Find("Camera_Plane").camera.enabled = false;
 				GamePlay.StopGame = true;
 				((Save_Load_Game)UnityEngine.GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(Save_Load_Game))).LoadData();
-				int i = ((PlayerScript)UnityEngine.GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
+				int stars = ((PlayerScript)UnityEngine.GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 				// LevelStars holds the best star count per level, indexed by level number, so this
 				// level reads slot 1. Only an improvement on that best is added to AllStars. For
 				// example, a best of 2 and 5 stars this run adds 3 and stores 5; 5 stars against a
 				// best of 5 or more adds nothing.
-				int num = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
-				if (i > num)
+				int best = (int)PlayerScript.LevelStars[LevelNumber];
+				if (stars > best)
 				{
-					i -= num;
+					stars -= best;
 					PlayerScript.LevelStars[LevelNumber] = ((PlayerScript)UnityEngine.GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 				}
 				else
 				{
-					i = 0;
+					stars = 0;
 				}
-				PlayerScript.AllStars = PlayerScript.AllStars + i;
+				PlayerScript.AllStars = PlayerScript.AllStars + stars;
 				// The unlocked-level count only ever rises, so replaying an earlier level never
 				// locks later ones.
 				if (PlayerScript.OpendLevel_Number < LevelNumber + 1)
@@ -260,21 +251,17 @@ public class Level_1 : UnityEngine.MonoBehaviour
 				UnityEngine.Screen.lockCursor = false;
 				UnityEngine.GameObject.Find("MouseCursor").guiTexture.enabled = true;
 				UnityEngine.GameObject.Find("Score_window").audio.Play();
-				float num2 = 0;
 				UnityEngine.Color color = UnityEngine.GameObject.Find("Score_window").guiTexture.color;
-				color.a = num2;
+				color.a = 0;
 				UnityEngine.GameObject.Find("Score_window").guiTexture.color = color;
-				float num3 = 0;
 				UnityEngine.Color color2 = UnityEngine.GameObject.Find("Next_Level").guiTexture.color;
-				color2.a = num3;
+				color2.a = 0;
 				UnityEngine.GameObject.Find("Next_Level").guiTexture.color = color2;
-				float num4 = 0;
 				UnityEngine.Color color3 = UnityEngine.GameObject.Find("Upgrade_Level").guiTexture.color;
-				color3.a = num4;
+				color3.a = 0;
 				UnityEngine.GameObject.Find("Upgrade_Level").guiTexture.color = color3;
-				float num5 = 0;
 				UnityEngine.Color color4 = UnityEngine.GameObject.Find("Repeat_Level").guiTexture.color;
-				color4.a = num5;
+				color4.a = 0;
 				UnityEngine.GameObject.Find("Repeat_Level").guiTexture.color = color4;
 				UnityEngine.GameObject.Find("Score_window").guiTexture.enabled = true;
 				UnityEngine.GameObject.Find("Next_Level").guiTexture.enabled = true;
@@ -291,23 +278,19 @@ public class Level_1 : UnityEngine.MonoBehaviour
 			{
 				// Alpha rises by 0.05 each frame until it reaches 0.5, which takes about ten
 				// frames. The fade speed therefore follows the frame rate, not time.
-				if (!(UnityEngine.GameObject.Find("Score_window").guiTexture.color.a >= 0.5f))
+				if (UnityEngine.GameObject.Find("Score_window").guiTexture.color.a < 0.5f)
 				{
-					float num6 = UnityEngine.GameObject.Find("Score_window").guiTexture.color.a + 0.05f;
 					UnityEngine.Color color5 = UnityEngine.GameObject.Find("Score_window").guiTexture.color;
-					color5.a = num6;
+					color5.a += 0.05f;
 					UnityEngine.GameObject.Find("Score_window").guiTexture.color = color5;
-					float num7 = UnityEngine.GameObject.Find("Next_Level").guiTexture.color.a + 0.05f;
 					UnityEngine.Color color6 = UnityEngine.GameObject.Find("Next_Level").guiTexture.color;
-					color6.a = num7;
+					color6.a += 0.05f;
 					UnityEngine.GameObject.Find("Next_Level").guiTexture.color = color6;
-					float num8 = UnityEngine.GameObject.Find("Upgrade_Level").guiTexture.color.a + 0.05f;
 					UnityEngine.Color color7 = UnityEngine.GameObject.Find("Upgrade_Level").guiTexture.color;
-					color7.a = num8;
+					color7.a += 0.05f;
 					UnityEngine.GameObject.Find("Upgrade_Level").guiTexture.color = color7;
-					float num9 = UnityEngine.GameObject.Find("Repeat_Level").guiTexture.color.a + 0.05f;
 					UnityEngine.Color color8 = UnityEngine.GameObject.Find("Repeat_Level").guiTexture.color;
-					color8.a = num9;
+					color8.a += 0.05f;
 					UnityEngine.GameObject.Find("Repeat_Level").guiTexture.color = color8;
 				}
 				else
@@ -318,7 +301,7 @@ public class Level_1 : UnityEngine.MonoBehaviour
 					RowNum = 1;
 				}
 			}
-			else if (WinSteps == 2 && !(UnityEngine.Time.time < TimeToStart))
+			else if (WinSteps == 2 && UnityEngine.Time.time >= TimeToStart)
 			{
 				// The row objects must be named Row_1..Row_3 and Row_Value_1..Row_Value_3 under
 				// Scores_Items for this lookup to find them.
