@@ -27,11 +27,11 @@ public class Level_2 : MonoBehaviour {
 		GameObject.Find("ActiveProgress").guiTexture.pixelInset = ProgressRect;
 		
 		// Hub
-		int Witdh = (Screen.width);
+		int Width = (Screen.width);
 		// pixelInset is a struct, so it has to be copied out, changed, and written back. Changing
 		// the copy alone does nothing.
 		Rect RPGScopeRect = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		RPGScopeRect.width = Witdh;
+		RPGScopeRect.width = Width;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = RPGScopeRect;
 		
 		Height = (Screen.height);
@@ -40,9 +40,9 @@ public class Level_2 : MonoBehaviour {
 		GameObject.Find("RPGScope").guiTexture.pixelInset = RPGScopeRect;
 		
 		// Died
-		Witdh = (Screen.width);
+		Width = (Screen.width);
 		Rect DiedWindowRect = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-        DiedWindowRect.width = Witdh;
+        DiedWindowRect.width = Width;
         GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = DiedWindowRect;
 		
 		Height = (Screen.height);
@@ -51,9 +51,9 @@ public class Level_2 : MonoBehaviour {
         GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = DiedWindowRect;
 		
 		// Pause
-		Witdh = (Screen.width);
+		Width = (Screen.width);
 		Rect WindowRect = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-        WindowRect.width = Witdh;
+        WindowRect.width = Width;
         GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = WindowRect;
 		
 		Height = (Screen.height);
@@ -62,9 +62,9 @@ public class Level_2 : MonoBehaviour {
         GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = WindowRect;
 		
 		// Upgrade
-		Witdh = (Screen.width);
+		Width = (Screen.width);
 		WindowRect = GameObject.Find("Score_window").guiTexture.pixelInset;
-        WindowRect.width = Witdh;
+        WindowRect.width = Width;
         GameObject.Find("Score_window").guiTexture.pixelInset = WindowRect;
 		
 		Height = (Screen.height);
@@ -74,10 +74,10 @@ public class Level_2 : MonoBehaviour {
 		
 		// Check if music stop play
 		if(!GamePlay.StopMusic) {
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)GameObject.Find("MusicOn_Off").GetComponent<MenuItemNew>().ButtonTexture.MouseUp;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = GameObject.Find("MusicOn_Off").GetComponent<MenuItemNew>().ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
 		} else {
-			GameObject.Find("MusicOn_Off").guiTexture.texture = (Texture)GameObject.Find("MusicOn_Off").GetComponent<MenuItemNew>().ButtonTexture.MouseDown;
+			GameObject.Find("MusicOn_Off").guiTexture.texture = GameObject.Find("MusicOn_Off").GetComponent<MenuItemNew>().ButtonTexture.MouseDown;
 			GameObject.Find("Music_Level").audio.Stop();
 		}
 		
