@@ -21,54 +21,45 @@ public class Level_3 : MonoBehaviour
 	{
 		PlayerScript.AirAttackStart = false;
 		GameObject.Find("Attack_Target").renderer.enabled = false;
-		int ItemHeight = 75;
 		// Sets the progress bar item to a fixed height of 75 pixels, whatever the screen size.
 		Rect r1 = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
-		r1.height = ItemHeight;
+		r1.height = 75;
 		GameObject.Find("ActiveProgress").guiTexture.pixelInset = r1;
 		
 		// The scope, the two black pause screens and the score window are stretched to the full
 		// screen size at load. Each pixelInset is copied, changed and assigned back, because Rect
 		// is a struct.
-		int iWidht = Screen.width;
 		Rect Scope_pixelInset = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		Scope_pixelInset.width = iWidht;
+		Scope_pixelInset.width = Screen.width;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = Scope_pixelInset;
-		int iHeight = Screen.height;
 		Rect Scope_pixelInset1 = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		Scope_pixelInset1.height = iHeight;
+		Scope_pixelInset1.height = Screen.height;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = Scope_pixelInset1;
 		
-		int iWidht1 = Screen.width;
 		Rect r = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		r.width = iWidht1;
+		r.width = Screen.width;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = r;
-		int iHeight1 = Screen.height;
 		Rect r1_d = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		r1_d.height = iHeight1;
+		r1_d.height = Screen.height;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = r1_d;
 		
-		int iWidht2 = Screen.width;
 		Rect r2 = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		r2.width = iWidht2;
+		r2.width = Screen.width;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = r2;
-		int iHeight2 = Screen.height;
 		Rect r2_d = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		r2_d.height = iHeight2;
+		r2_d.height = Screen.height;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = r2_d;
 		
-		int iWidht3 = Screen.width;
 		Rect r3 = GameObject.Find("Score_window").guiTexture.pixelInset;
-		r3.width = iWidht3;
+		r3.width = Screen.width;
 		GameObject.Find("Score_window").guiTexture.pixelInset = r3;
-		int iHeight3 = Screen.height;
 		Rect r3_d = GameObject.Find("Score_window").guiTexture.pixelInset;
-		r3_d.height = iHeight3;
+		r3_d.height = Screen.height;
 		GameObject.Find("Score_window").guiTexture.pixelInset = r3_d;
 		
 		// The music button texture follows the saved StopMusic flag, so the icon and the playing
 		// state always match.
-		if(GamePlay.StopMusic==false)
+		if(!GamePlay.StopMusic)
 		{
 			GameObject.Find("MusicOn_Off").guiTexture.texture = GameObject.Find("MusicOn_Off").GetComponent<MenuItemNew>().ButtonTexture.MouseUp;
 			GameObject.Find("Music_Level").audio.Play();
@@ -130,7 +121,7 @@ public class Level_3 : MonoBehaviour
 	/// </summary>
 	public virtual bool  CheckAllEnemiesDied()
 	{
-		return !(GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().Count && 
+		return GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_1").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Soilders_2").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_2").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Soilders_3").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Soilders_3").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Car_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Car_Soilders_1").GetComponent<CreateObjects>().Count && 
@@ -141,7 +132,7 @@ public class Level_3 : MonoBehaviour
 					GameObject.Find("Create_Helecopter_Soilders_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Helecopter_Soilders_1").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Helecopter_Soilders_2").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Helecopter_Soilders_2").GetComponent<CreateObjects>().Count && 
 					GameObject.Find("Create_Stars_1").GetComponent<CreateObjects>().CreatedNumber >= GameObject.Find("Create_Stars_1").GetComponent<CreateObjects>().Count && 
-					GameObject.Find("Enemys").transform.childCount==0) == false;
+					GameObject.Find("Enemys").transform.childCount==0;
 	}
 
 	/// <summary>
@@ -153,7 +144,7 @@ public class Level_3 : MonoBehaviour
 	{
 		// Start leaves GamePlay.StopGame true, so no wave runs until it turns false. After the win
 		// sequence, StopGame is true and Win_Level is false, so neither branch runs again.
-		if(GamePlay.StopGame==false && Win_Level == false)
+		if(!GamePlay.StopGame && !Win_Level)
 		{
 			if(Steps==0)
 			{
@@ -173,7 +164,7 @@ public class Level_3 : MonoBehaviour
 			}else
 			if(Steps==2)
 			{
-				if(CheckAllEnemiesDied()==true)
+				if(CheckAllEnemiesDied())
 				{
 					Steps=3;
 					DontRepeat = false;
@@ -199,7 +190,7 @@ public class Level_3 : MonoBehaviour
 			}else
 			if(Steps==4)
 			{
-				if(CheckAllEnemiesDied()==true)
+				if(CheckAllEnemiesDied())
 				{
 					Steps=5;
 					DontRepeat = false;
@@ -226,7 +217,7 @@ public class Level_3 : MonoBehaviour
 			}else
 			if(Steps==6)
 			{
-				if(CheckAllEnemiesDied()==true)
+				if(CheckAllEnemiesDied())
 				{
 					Steps=7;
 					DontRepeat = false;
@@ -252,7 +243,7 @@ public class Level_3 : MonoBehaviour
 			}else
 			if(Steps==8)
 			{
-				if(CheckAllEnemiesDied()==true)
+				if(CheckAllEnemiesDied())
 				{
 					Steps=9;
 					DontRepeat = false;
@@ -280,7 +271,7 @@ public class Level_3 : MonoBehaviour
 				// This second half of wave 5 starts once Helecopters_1 has sent all 3 helicopters.
 				// Create then resets that CreatedNumber to 0, so DontRepeat is what keeps the same
 				// condition from firing again later in the wave.
-				if(DontRepeat==false && 
+				if(!DontRepeat && 
 				GameObject.Find("Create_Helecopters_1").GetComponent<CreateObjects>().CreatedNumber==3)
 				{
 					Create("Create_Soilders_1",5,5,8,"",0,0);
@@ -297,7 +288,7 @@ public class Level_3 : MonoBehaviour
 				
 				// On the frame the second half starts, the spawners have just been reset, so this
 				// check cannot pass until they finish again.
-				if(CheckAllEnemiesDied()==true)
+				if(CheckAllEnemiesDied())
 				{
 					Steps=11;
 					DontRepeat = false;
@@ -348,7 +339,7 @@ public class Level_3 : MonoBehaviour
 				}
 			}
 		}else
-		if(Win_Level==true)
+		if(Win_Level)
 		{
 			if(WinSteps==0)
 			{
@@ -431,9 +422,5 @@ public class Level_3 : MonoBehaviour
 				}
 			}
 		}
-	}
-	
-	public virtual void  Main()
-	{
 	}
 }
