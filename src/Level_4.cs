@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Level_4 : MonoBehaviour
@@ -33,47 +32,38 @@ public class Level_4 : MonoBehaviour
 		GameObject.Find("Attack_Target").renderer.enabled = false;
 		
 		// Set GUI Items //
-		int hitesPos = 75;
 		Rect progressInset = GameObject.Find("ActiveProgress").guiTexture.pixelInset;
 		// The progress bar is fixed at 75 pixels high.
-		progressInset.height = hitesPos;
+		progressInset.height = 75;
 		GameObject.Find("ActiveProgress").guiTexture.pixelInset = progressInset;
 		
 		// The full-screen overlays are sized to the screen at start and are not resized later.
-		int ScreenWidth = Screen.width;
 		Rect scopeWidthInset = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		scopeWidthInset.width = ScreenWidth;
+		scopeWidthInset.width = Screen.width;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = scopeWidthInset;
-		int ScreenHeight = Screen.height;
 		Rect scopeHeightInset = GameObject.Find("RPGScope").guiTexture.pixelInset;
-		scopeHeightInset.height = ScreenHeight;
+		scopeHeightInset.height = Screen.height;
 		GameObject.Find("RPGScope").guiTexture.pixelInset = scopeHeightInset;
 		
-		int ScreenWidthPoused = Screen.width;
 		Rect diedWidthInset = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		diedWidthInset.width = ScreenWidthPoused;
+		diedWidthInset.width = Screen.width;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = diedWidthInset;
-		int ScreenHeightPoused = Screen.height;
 		Rect diedHeightInset = GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset;
-		diedHeightInset.height = ScreenHeightPoused;
+		diedHeightInset.height = Screen.height;
 		GameObject.Find("PauseBlackScreen_Died").guiTexture.pixelInset = diedHeightInset;
 		
-		int ScreenWidthPoused2 = Screen.width;
 		Rect pauseWidthInset = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pauseWidthInset.width = ScreenWidthPoused2;
+		pauseWidthInset.width = Screen.width;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pauseWidthInset;
-		int ScreenHeightPoused2 = Screen.height;
 		Rect pauseHeightInset = GameObject.Find("PauseBlackScreen").guiTexture.pixelInset;
-		pauseHeightInset.height = ScreenHeightPoused2;
+		pauseHeightInset.height = Screen.height;
 		GameObject.Find("PauseBlackScreen").guiTexture.pixelInset = pauseHeightInset;
 		
-		int ScreenWidthPoused3 = Screen.width;
 		Rect scoreWidthInset = GameObject.Find("Score_window").guiTexture.pixelInset;
-		scoreWidthInset.width = ScreenWidthPoused3;
+		scoreWidthInset.width = Screen.width;
 		GameObject.Find("Score_window").guiTexture.pixelInset = scoreWidthInset;
-		int ScreenHeightPoused3 = Screen.height;
 		Rect scoreHeightInset = GameObject.Find("Score_window").guiTexture.pixelInset;
-		scoreHeightInset.height = ScreenHeightPoused3;
+		scoreHeightInset.height = Screen.height;
 		GameObject.Find("Score_window").guiTexture.pixelInset = scoreHeightInset;
 		
 		// Set Music Button Texture //
@@ -420,7 +410,7 @@ public class Level_4 : MonoBehaviour
 					int CurrentStatus = ((PlayerScript)GameObject.Find("PlayerCamera").transform.Find("Weapons").GetComponent(typeof(PlayerScript))).Stars;
 					// LevelStars holds boxed values, so the stored best for this level must be
 					// unboxed before comparing with the stars earned in this run.
-					int LevelStatus = RuntimeServices.UnboxInt32(PlayerScript.LevelStars[LevelNumber]);
+					int LevelStatus = (int)PlayerScript.LevelStars[LevelNumber];
 					// Only the improvement over the stored best is added to AllStars. Example:
 					// best 2, this run 5, so AllStars gains 3 and the stored best becomes 5; a run
 					// of 2 or fewer adds nothing and keeps the old best.
