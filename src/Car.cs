@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Truck that drives to a numbered drop point, has its "Soilders_Create" child spawn SoilderCount
@@ -36,7 +35,7 @@ public class Car : MonoBehaviour
 		MaxLife = life;
 		// Drop point is the child "CarPlace_" + SpawnNum under "CarSpawns", e.g. SpawnNum 3 gives
 		// "CarPlace_3"; SpawnNum must be set before Start runs.
-		Target =  GameObject.Find("CarSpawns").transform.Find((RuntimeServices.op_Addition("CarPlace_", SpawnNum))).transform;
+		Target =  GameObject.Find("CarSpawns").transform.Find("CarPlace_" + SpawnNum).transform;
 		MovingDirection = Target.position;
 		StartPosition = transform.position;
 		WalkToSpawn = "Go";

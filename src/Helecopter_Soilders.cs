@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Helicopter that flies to a numbered landing point, unloads soldiers through its
@@ -29,7 +28,7 @@ public class Helecopter_Soilders : MonoBehaviour
 	{
 		MaxLife = life;
 		// Landing point is "Place_" + SpawnNum under "HolocopterSpawns", for example "Place_2".
-		Target =  GameObject.Find("HolocopterSpawns").transform.Find((RuntimeServices.op_Addition("Place_", SpawnNum))).transform;
+		Target =  GameObject.Find("HolocopterSpawns").transform.Find("Place_" + SpawnNum).transform;
 		StartPosition = transform.position;
 		WalkToSpawn = "Go";
 	}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -42,7 +41,7 @@ public class RPG_Script : MonoBehaviour
 		this.Damage = PlayerScript.RPG;
 		this.BulletsNumber = PlayerScript.RPGBulletsNumber;
 		// The ammo label reads "fired/total", e.g. "2/5".
-		GameObject.Find("Cannon_RPG_Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.BulletsShootNum, "/"), (object)this.BulletsNumber);
+		GameObject.Find("Cannon_RPG_Bullets").guiText.text = this.BulletsShootNum + "/" + this.BulletsNumber;
 	}
 
 	public virtual void Update()
@@ -112,7 +111,7 @@ public class RPG_Script : MonoBehaviour
 			((RPG_Cannon_Damage)newBullet.GetComponent(typeof(RPG_Cannon_Damage))).Damage = this.Damage;
 			newBullet.rigidbody.AddForce(base.transform.forward * this.SpeedOfBullet);
 			this.BulletsShootNum++;
-			GameObject.Find("Cannon_RPG_Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)this.BulletsShootNum, "/"), (object)this.BulletsNumber);
+			GameObject.Find("Cannon_RPG_Bullets").guiText.text = this.BulletsShootNum + "/" + this.BulletsNumber;
 			// With rockets left, the launcher waits 0.5 s, plays reload and leaves scope mode.
 			// After the last rocket only the switch lock is cleared.
 			if (this.BulletsShootNum < this.BulletsNumber)

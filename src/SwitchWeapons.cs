@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -83,7 +82,7 @@ public class SwitchWeapons : MonoBehaviour
 				this.ResetOptions();
 				int cannonBullets = ((Cannon_Script)this.transform.GetChild(1).GetComponent(typeof(Cannon_Script))).BulletsNumber;
 				int cannonShot = ((Cannon_Script)this.transform.GetChild(1).GetComponent(typeof(Cannon_Script))).BulletsShootNum;
-				GameObject.Find("Cannon_RPG_Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)cannonShot, "/"), (object)cannonBullets);
+				GameObject.Find("Cannon_RPG_Bullets").guiText.text = cannonShot + "/" + cannonBullets;
 				GameObject.Find("Cannon_RPG_Bullets").guiText.enabled = true;
 			}
 			else if (Input.GetKeyDown("3") || (Input.GetAxis("Mouse ScrollWheel") != 0f && this.WeaponNumber == 3))
@@ -92,7 +91,7 @@ public class SwitchWeapons : MonoBehaviour
 				this.ResetOptions();
 				int rpgBullets = ((RPG_Script)this.transform.GetChild(2).GetComponent(typeof(RPG_Script))).BulletsNumber;
 				int rpgShot = ((RPG_Script)this.transform.GetChild(2).GetComponent(typeof(RPG_Script))).BulletsShootNum;
-				GameObject.Find("Cannon_RPG_Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)rpgShot, "/"), (object)rpgBullets);
+				GameObject.Find("Cannon_RPG_Bullets").guiText.text = rpgShot + "/" + rpgBullets;
 				GameObject.Find("Cannon_RPG_Bullets").guiText.enabled = true;
 				// An RPG with rockets left is reset to its idle animation; an empty one keeps its
 				// pose.

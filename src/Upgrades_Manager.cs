@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -57,10 +56,10 @@ public class Upgrades_Manager : MonoBehaviour {
 		CannonBulletsNumber = PlayerScript.CannonBulletsNumber;
 		AirAttackTime = PlayerScript.AirAttackTime;
 		(GameObject.Find("Life_L0").transform.Find("Value")).guiText.text = PlayerScript.Life.ToString();
-		(GameObject.Find("Medical_L0").transform.Find("Value")).guiText.text = RuntimeServices.op_Addition(PlayerScript.Medical.ToString(), "+");
+		(GameObject.Find("Medical_L0").transform.Find("Value")).guiText.text = PlayerScript.Medical.ToString() + "+";
 		(GameObject.Find("MiniGun_L0").transform.Find("Value")).guiText.text = PlayerScript.MiniGun.ToString();
 		(GameObject.Find("CannonCount_L0").transform.Find("Value")).guiText.text = PlayerScript.CannonBulletsNumber.ToString();
-		(GameObject.Find("Plane_L0").transform.Find("Value")).guiText.text = RuntimeServices.op_Addition(PlayerScript.AirAttackTime.ToString(), "sec");
+		(GameObject.Find("Plane_L0").transform.Find("Value")).guiText.text = PlayerScript.AirAttackTime.ToString() + "sec";
 		(GameObject.Find("RPG_L0").transform.Find("Value")).guiText.text = PlayerScript.RPGBulletsNumber.ToString();
 		(GameObject.Find("Shield_L0").transform.Find("Value")).guiText.text = PlayerScript.Armor.ToString();
 		GameObject.Find("StarsCount").guiText.text = PlayerScript.AllStars.ToString();
@@ -70,16 +69,16 @@ public class Upgrades_Manager : MonoBehaviour {
 		for (int stage = 1; stage <= GameObject.Find("Sages_Levels").transform.childCount; stage++) {
 			if (stage <= Level_Number) {
 				// Reached stages are drawn at half alpha and accept clicks.
-				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
+				Color color = GameObject.Find("Stage_" + stage).guiTexture.color;
 				color.a = 0.5f;
-				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
-				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = true;
+				GameObject.Find("Stage_" + stage).guiTexture.color = color;
+				((Stages_Buttons)GameObject.Find("Stage_" + stage).GetComponent(typeof(Stages_Buttons))).Enabled = true;
 			} else {
 				// Unreached stages are drawn at quarter alpha and have their button disabled.
-				Color color = GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color;
+				Color color = GameObject.Find("Stage_" + stage).guiTexture.color;
 				color.a = 0.25f;
-				GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).guiTexture.color = color;
-				((Stages_Buttons)GameObject.Find(RuntimeServices.op_Addition("Stage_", stage)).GetComponent(typeof(Stages_Buttons))).Enabled = false;
+				GameObject.Find("Stage_" + stage).guiTexture.color = color;
+				((Stages_Buttons)GameObject.Find("Stage_" + stage).GetComponent(typeof(Stages_Buttons))).Enabled = false;
 			}
 		}
 	}
@@ -91,35 +90,35 @@ public class Upgrades_Manager : MonoBehaviour {
 	/// </summary>
 	public virtual void LoadValues() {
 		for (int level = 1; level <= 3; level++) {
-			if (PlayerScript.Life >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Life_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.Life >= ((Upgrade_Itemes)GameObject.Find("Life_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("Life_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("Life_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("Life_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
-			if (PlayerScript.Armor >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Shield_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.Armor >= ((Upgrade_Itemes)GameObject.Find("Shield_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("Shield_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("Shield_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("Shield_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
-			if (PlayerScript.Medical >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Medical_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.Medical >= ((Upgrade_Itemes)GameObject.Find("Medical_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("Medical_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("Medical_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("Medical_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
-			if (PlayerScript.MiniGun >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("MiniGun_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.MiniGun >= ((Upgrade_Itemes)GameObject.Find("MiniGun_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("MiniGun_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("MiniGun_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("MiniGun_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
-			if (PlayerScript.RPGBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("RPG_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.RPGBulletsNumber >= ((Upgrade_Itemes)GameObject.Find("RPG_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("RPG_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("RPG_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("RPG_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
-			if (PlayerScript.CannonBulletsNumber >= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("CannonCount_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.CannonBulletsNumber >= ((Upgrade_Itemes)GameObject.Find("CannonCount_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("CannonCount_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("CannonCount_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("CannonCount_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 			// This is the reverse of the other stats: a Plane tier unlocks when AirAttackTime is
 			// at or below ItemValue, because a lower time counts as the better upgrade.
-			if (PlayerScript.AirAttackTime <= ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
-				((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
-				GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find(RuntimeServices.op_Addition("Plane_L", level)).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
+			if (PlayerScript.AirAttackTime <= ((Upgrade_Itemes)GameObject.Find("Plane_L" + level).GetComponent(typeof(Upgrade_Itemes))).ItemValue) {
+				((Upgrade_Itemes)GameObject.Find("Plane_L" + level).GetComponent(typeof(Upgrade_Itemes))).Enabled = true;
+				GameObject.Find("Plane_L" + level).guiTexture.texture = ((Upgrade_Itemes)GameObject.Find("Plane_L" + level).GetComponent(typeof(Upgrade_Itemes))).ButtonDown;
 			}
 		}
 	}
