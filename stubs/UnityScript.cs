@@ -1,17 +1,5 @@
-// Stand-in for the Boo.Lang.Runtime and UnityScript.Lang helpers that Unity ships (not those assemblies).
-using System;
+// Stand-in for the UnityScript.Lang helper that Unity ships (not that assembly).
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-        public static string op_Addition(object lhs, string rhs) => lhs + rhs;
-        public static int UnboxInt32(object value) => Convert.ToInt32(value);
-    }
-}
 
 namespace UnityScript.Lang
 {
