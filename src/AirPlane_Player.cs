@@ -95,8 +95,4 @@ public class AirPlane_Player : MonoBehaviour {
 	{
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -40,8 +40,4 @@ public class Air_Attack : MonoBehaviour {
 		((SwitchWeapons)(this.transform.parent.GetComponent(typeof(SwitchWeapons)))).SelectWeapon(0);
 		((SwitchWeapons)(this.transform.parent.GetComponent(typeof(SwitchWeapons)))).ResetOptions();
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -45,8 +45,4 @@ public class BulletDamage : MonoBehaviour {
 			}
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -134,8 +134,4 @@ public class Buttons_GamePlay: MonoBehaviour {
         color.b = 0.5f;
         guiTexture.color = color;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -120,8 +120,4 @@ public class Buttons_Menu_Upgrade: MonoBehaviour {
         color.b = 0.5f;
         guiTexture.color = color;
     }
-
-    public virtual void Main()
-    {
-    }
 }

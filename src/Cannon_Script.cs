@@ -76,8 +76,4 @@ public class Cannon_Script : MonoBehaviour {
 			}
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -24,8 +24,4 @@ public class CollisionDestroy_Plane : MonoBehaviour {
 		((Explosion_Effect)(explosion.GetComponent(typeof(Explosion_Effect)))).explosionDamage = this.Damage;
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -20,8 +20,4 @@ public class DestroyUrSelf: MonoBehaviour {
     {
         Destroy(gameObject);
     }
-
-    public virtual void Main()
-    {
-    }
 }

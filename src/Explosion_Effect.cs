@@ -28,7 +28,4 @@ public class Explosion_Effect : MonoBehaviour {
 			i++;
 		}
 	}
-	public virtual void Main ()
-	{
-	}
 }

@@ -21,8 +21,4 @@ public class Gravity: MonoBehaviour {
     {
         rigidbody.AddForce(-transform.up * GravityForce);
     }
-
-    public virtual void Main()
-    {
-    }
 }

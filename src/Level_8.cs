@@ -448,8 +448,4 @@ public class Level_8 : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -416,6 +416,4 @@ public class Level_9 : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main() {}
 }

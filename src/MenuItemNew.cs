@@ -461,8 +461,4 @@ public class MenuItemNew : MonoBehaviour
 				audio.Play ();
 			}
 		}
-	
-		public virtual void Main ()
-		{
-		}
 }

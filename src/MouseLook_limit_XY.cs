@@ -60,8 +60,4 @@ public class MouseLook_limit_XY : MonoBehaviour {
 			this.rigidbody.freezeRotation = true;
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -222,8 +222,4 @@ public class PlayerScript : MonoBehaviour {
 			GameObject.Find("PlayerCamera").transform.localPosition = localPosition;
 		}
 	}
-	
-	public virtual void Main ()
-	{
-	}
 }

@@ -69,7 +69,4 @@ public class Save_Load_Game : MonoBehaviour {
 		PlayerScript.LevelStars[i] = PlayerPrefs.GetInt("LevelStars" + i);
 		}
 	}
- 	public virtual void Main ()
-	{
-	}
 }

@@ -112,8 +112,4 @@ public class Stages_Buttons: MonoBehaviour {
         }
     }
 
-    public virtual void Main()
-    {
-    }
-
 }

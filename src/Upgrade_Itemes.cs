@@ -366,8 +366,4 @@ public class Upgrade_Itemes : MonoBehaviour
 			GameObject.Find("Hints_window").guiTexture.color = hintColor;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -138,7 +138,4 @@ public class Upgrades_Manager : MonoBehaviour {
 			GameObject.Find("MouseCursor").guiTexture.pixelInset = insetY;
 		}
 	}
-
-	public virtual void Main() {
-	}
 }
