@@ -60,7 +60,7 @@ public class Helecopter_Soilders : MonoBehaviour
 		{
 			(((PlayerScript)(GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript)))).AirplanesKilled = (((PlayerScript)(GameObject.Find("PlayerCamera").transform.Find("Weapons")).GetComponent(typeof(PlayerScript)))).AirplanesKilled + 1;
 			Died = true;
-			Transform DestroyedCar = (Transform)Instantiate(Explosion, transform.position, Quaternion.identity);
+			Transform explosion = (Transform)Instantiate(Explosion, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 	}
